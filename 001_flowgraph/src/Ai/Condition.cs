@@ -1,0 +1,10 @@
+using UnityEngine;
+
+namespace Ai
+{
+    public class Condition
+    {
+        public Operation operation;
+        public object constant;
+    }
+}

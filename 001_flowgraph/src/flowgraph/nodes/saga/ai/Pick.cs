@@ -1,0 +1,23 @@
+using Saga.Common.AI;
+using UnityEngine;
+
+namespace flowgraph.nodes.saga.ai
+{
+    [System.Serializable]
+    [FlowgraphInput(@"Sync", (AnchorType) 0)]
+    [FlowgraphOutput(@"character", (AnchorType) 7)]
+    [FlowgraphInput(@"characters", (AnchorType) 8)]
+    [FlowgraphOutput(@"OnValid", (AnchorType) 2)]
+    [FlowgraphOutput(@"OnInvalid", (AnchorType) 2)]
+    public class Pick : Node
+    {
+        public Pick()
+        {
+
+        }
+        public void Sync()
+        {
+            SyncVia(@"OnInvalid");
+        }
+	}
+}

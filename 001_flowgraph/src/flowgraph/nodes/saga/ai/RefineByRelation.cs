@@ -1,0 +1,33 @@
+using Saga.Common.AI;
+using Saga.Common;
+using UnityEngine;
+
+namespace flowgraph.nodes.saga.ai
+{
+    [System.Serializable]
+    [FlowgraphInput(@"Sync", (AnchorType) 0)]
+    [FlowgraphInput(@"characters", (AnchorType) 8)]
+    [FlowgraphOutput(@"OnFound", (AnchorType) 2)]
+    [FlowgraphOutput(@"OnNotFound", (AnchorType) 2)]
+    [FlowgraphOutput(@"characters", (AnchorType) 8)]
+    public class RefineByRelation : Node
+    {
+        public Relation Relation;
+        public RefineByRelation()
+        {
+
+        }
+        public void Sync()
+        {
+            SyncVia("Sync");
+        }
+
+        public override string Title
+        {
+            get
+            {
+                return base.Title + ":" + Relation.ToString();
+            }
+        }
+	}
+}

@@ -1,0 +1,22 @@
+using Saga.Common.AI;
+using UnityEngine;
+
+namespace flowgraph.nodes.saga.ai
+{
+	[FlowgraphInput(@"Sync", (AnchorType) 0)]
+	[FlowgraphOutput(@"characters", (AnchorType) 8)]
+	[System.Serializable]
+	[FlowgraphInput(@"characters", (AnchorType) 8)]
+	[FlowgraphOutput(@"OnFound", (AnchorType) 2)]
+	[FlowgraphOutput(@"OnNotFound", (AnchorType) 2)]
+	public class RefineDamageDealers : Node
+	{
+		public RefineDamageDealers()			{
+
+			}
+        public void Sync()
+        {
+            SyncVia(@"Sync");
+        }
+	}
+}

@@ -1,0 +1,24 @@
+using Saga.Common.AI;
+using UnityEngine;
+
+namespace flowgraph.nodes.saga.ai
+{
+    [System.Serializable]
+    [FlowgraphOutput(@"OnNotFound", (AnchorType) 2)]
+    [FlowgraphOutput(@"characters", (AnchorType) 8)]
+    [FlowgraphInput(@"characters", (AnchorType) 8)]
+    [FlowgraphInput(@"Sync", (AnchorType) 0)]
+    [FlowgraphOutput(@"OnFound", (AnchorType) 2)]
+    public class RefineSuperCharged : Node
+    {
+        public RefineSuperCharged()
+        {
+            
+        }
+        
+        public void Sync()
+        {
+            SyncVia("Sync");
+        }
+	}
+}

@@ -1,0 +1,45 @@
+using Saga.Common;
+using UnityEngine;
+
+namespace flowgraph.nodes.saga.battle
+{
+    [FlowgraphInput(@"Sync", (AnchorType) 0)]
+    [FlowgraphOutput(@"Sync", (AnchorType) 0)]
+    [FlowgraphOutput(@"playerUnits", (AnchorType) 8)]
+    [FlowgraphOutput(@"enemyUnits", (AnchorType) 8)]
+    [FlowgraphOutput(@"playerItems", (AnchorType) 8)]
+    [FlowgraphOutput(@"enemyItems", (AnchorType) 8)]
+    [FlowgraphInput(@"battleInfo", (AnchorType) 7)]
+    [FlowgraphNode("Init PvA battle")]
+    public class InitPvABattle : Node
+    {
+        public InitPvABattle()
+        {
+
+        }
+
+        public void Sync()
+        {
+            BattleInfo battleInfo = getInputValue("battleInfo", null) as BattleInfo;
+
+            setValue("playerUnits", battleInfo.PlayerUnits);
+            setValue("playerItems", battleInfo.PlayerItems);
+
+            setValue("enemyUnits", battleInfo.PlayerUnits);
+            setValue("enemyItems", battleInfo.PlayerItems);
+
+            BattleController.Instance.setBattleInfo(battleInfo, OnFinished);
+        }
+
+        private void OnFinished()
+        {
+            if (!BattleController.Instance.InitializePlayerUnits())
+                Debug.LogError("Error initializing player units!");
+            if (!BattleController.Instance.InitializeEnemyUnits())
+                Debug.LogError("Error initializing enemy units!");
+
+
+            SyncVia(@"Sync");
+        }
+    }
+}

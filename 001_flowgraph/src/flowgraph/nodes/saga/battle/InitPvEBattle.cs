@@ -1,0 +1,93 @@
+using Saga.Common;
+using System;
+
+using Object = UnityEngine.Object;
+
+namespace flowgraph.nodes.saga.battle
+{
+    [FlowgraphInput(@"Sync", (AnchorType) 0)]
+    [FlowgraphOutput(@"OnError", (AnchorType) 2)]
+    [FlowgraphOutput(@"playerId", (AnchorType) 5)]
+    [FlowgraphOutput(@"questId", (AnchorType) 5)]
+    [FlowgraphOutput(@"encounterId", (AnchorType) 5)]
+    [FlowgraphOutput(@"currentFloor", (AnchorType) 4)]
+    [FlowgraphOutput(@"Sync", (AnchorType) 0)]
+    [FlowgraphOutput(@"units", (AnchorType) 8)]
+    [FlowgraphOutput(@"items", (AnchorType) 8)]
+    [FlowgraphInput(@"battleInfo", (AnchorType) 7)]
+    [FlowgraphNode("Init PvE battle")]
+    public class InitPvEBattle : Node
+    {
+        public InitPvEBattle()
+        {
+
+        }
+
+        public void Sync()
+        {
+            BattleInfo battleInfo = getInputValue("battleInfo", null) as BattleInfo;
+
+            if(!isBattleValid(battleInfo))
+            {
+                if (BattleController.Instance != null && BattleController.Instance.GetComponent<BattleScene>() != null)
+                {
+                    ((IScene)BattleController.Instance.GetComponent<BattleScene>()).setReady();
+                }
+                SyncVia(@"OnError");
+                return;
+            }
+          
+            setValue("playerId", battleInfo.PlayerId.ToString());
+            setValue("questId", battleInfo.MainQuestId.ToString());
+            setValue("encounterId", battleInfo.SubQuestId.ToString());
+            
+            setValue("units", battleInfo.PlayerUnits);
+            setValue("items", battleInfo.PlayerItems);
+
+            BattleController.Instance.setBattleInfo(battleInfo, OnFinished);
+
+        }
+
+        private void OnFinished()
+        {
+            if (!BattleController.Instance.InitializePlayerUnits())
+            {
+                if (BattleController.Instance != null && BattleController.Instance.GetComponent<BattleScene>() != null)
+                {
+                    ((IScene)BattleController.Instance.GetComponent<BattleScene>()).setReady();
+                }
+                SyncVia(@"OnError");
+                return;
+            }
+
+            SyncVia(@"Sync");
+        }
+
+        private bool isBattleValid(BattleInfo battleInfo)
+        {
+            if(battleInfo == null)
+            {
+                return false;
+            }
+            if(string.IsNullOrEmpty(battleInfo.PlayerId))
+            {
+                return false;
+            }
+            if (battleInfo.PlayerUnits == null)
+            {
+                return false;
+            }
+            if (battleInfo.PlayerUnits.Count == 0)
+            {
+                return false;
+            }
+            if (battleInfo.PlayerItems == null)
+            {
+                return false;
+            }
+
+
+            return true;
+        }
+	}
+}

@@ -1,0 +1,51 @@
+using Saga.Common;
+using UnityEngine;
+
+namespace flowgraph.nodes.saga.battle
+{
+    [FlowgraphInput(@"Sync", (AnchorType) 0)]
+    [FlowgraphOutput(@"Sync", (AnchorType) 0)]
+    [FlowgraphOutput(@"playerUnits", (AnchorType) 8)]
+    [FlowgraphOutput(@"enemyUnits", (AnchorType) 8)]
+    [FlowgraphOutput(@"playerItems", (AnchorType) 8)]
+    [FlowgraphOutput(@"enemyItems", (AnchorType) 8)]
+    [FlowgraphInput(@"battleInfo", (AnchorType) 7)]
+    [FlowgraphNode("Init PvP battle")]
+    public class InitPvPBattle : Node
+    {
+        public InitPvPBattle()
+        {
+
+        }
+
+        public void Sync()
+        {
+            BattleInfo battleInfo = getInputValue("battleInfo", null) as BattleInfo;
+
+            setValue("playerUnits", battleInfo.PlayerUnits);
+            setValue("playerItems", battleInfo.PlayerItems);
+
+            setValue("enemyUnits", battleInfo.EnemyUnits);
+            setValue("enemyItems", battleInfo.EnemyItems);
+
+            BattleController.Instance.setBattleInfo(battleInfo, OnFinished);
+        }
+
+        private void OnFinished()
+        {
+            BattleInfo battleInfo = getInputValue("battleInfo", null) as BattleInfo;
+            if (!BattleController.Instance.InitializePlayerUnits())
+                Debug.LogError("Error initializing player units!");
+            if (!BattleController.Instance.InitializeEnemyUnits())
+                Debug.LogError("Error initializing enemy units!");
+
+            bool isHost = false;
+
+            Debug.Log("IS HOST = " + isHost.ToString());
+
+            BattleController.Instance.Turn = isHost ? Relation.FRIENDLY : Relation.ENEMY;
+
+            SyncVia("Sync");
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using Saga.Common.AI;
+using UnityEngine;
+
+namespace flowgraph.nodes.saga.battle
+{
+    [System.Serializable]
+	[FlowgraphInput(@"Sync", (AnchorType) 0)]
+	[FlowgraphOutput(@"OnFinished", (AnchorType) 2)]
+	public class ShowVictory : Node
+	{
+        public ShowVictory()			{
+
+			}
+        public void Sync()
+        {
+            start();
+            BattleController.Instance.battlePanel.showVictory(OnFinished);
+        }
+
+        private void OnFinished()
+        {
+            end();
+            SyncVia(@"OnFinished");
+        }
+	}
+}

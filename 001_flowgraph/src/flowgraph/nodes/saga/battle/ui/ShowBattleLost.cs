@@ -1,0 +1,6 @@
+namespace flowgraph.nodes.saga.battle.ui {
+	[System.Serializable, FlowgraphInput("Sync", CAT.ACTION), FlowgraphOutput("OnOk", CAT.SIGNAL), FlowgraphOutput("OnRestart", CAT.SIGNAL)]
+	public class ShowBattleLost : Node {
+		public ShowBattleLost() { }
+	}
+}

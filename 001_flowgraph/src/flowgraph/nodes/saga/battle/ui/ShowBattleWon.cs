@@ -1,0 +1,6 @@
+namespace flowgraph.nodes.saga.battle.ui {
+	[System.Serializable, FlowgraphInput("Sync", CAT.ACTION), FlowgraphOutput("OnClose", CAT.SIGNAL)]
+	public class ShowBattleWon : Node {
+		public ShowBattleWon() { }
+	}
+}

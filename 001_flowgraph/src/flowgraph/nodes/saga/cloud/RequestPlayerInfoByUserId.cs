@@ -1,0 +1,39 @@
+using Saga.App42Web;
+using Saga.Database.Entities;
+
+namespace flowgraph.nodes.saga.cloud
+{
+	[FlowgraphOutput("playerLevel", CAT.INT), FlowgraphInput("Sync", CAT.ACTION), FlowgraphOutput("playerAvatarUrl", CAT.STRING), FlowgraphOutput("playerId", CAT.STRING),
+		FlowgraphInput("userId", CAT.STRING), FlowgraphOutput("OnFinished", CAT.SIGNAL), FlowgraphOutput("OnFailed", CAT.SIGNAL)]
+	public class RequestPlayerInfoByUserId : Node 
+	{
+		public RequestPlayerInfoByUserId () {}
+
+		public void Sync() { start(); }
+
+		public override void start() {
+			base.start();
+		}
+
+		private void OnRequestFinished(SagaRequest request) {
+			if(isRunning) {
+				end();
+
+				if(request.status != SagaRequest.Status.SUCCESS) {
+					SyncVia("OnFailed");
+					return;
+				}
+
+				Saga.Database.Entities.Player player = null;
+
+				// Set outputs
+				setValue("playerId", player.Id.ToString());
+				setValue("playerAvatarUrl", "http://google.images.com");
+				setValue("playerLevel", player.Level);
+
+				// Sync through!
+				SyncVia("OnFinished");
+			}
+		}
+	}
+}

@@ -1,0 +1,32 @@
+using UnityEngine;
+
+namespace flowgraph.nodes.saga.data {
+	[System.Serializable, FlowgraphOutput("userPass", CAT.STRING), FlowgraphOutput("OnNewUser", CAT.SIGNAL), FlowgraphOutput("userName", CAT.STRING), FlowgraphInput("Sync", CAT.ACTION),
+		FlowgraphOutput("OnOldUser", CAT.SIGNAL)]
+	public class GetUserEx : Node {
+
+		public GetUserEx () { }
+		
+		public void Sync() {
+			PlayerInfo.sharedInstance.Load();
+
+			string userName = PlayerInfo.sharedInstance.userName.ToString();
+			string userPass = PlayerInfo.sharedInstance.userPass.ToString();
+
+			if(!PlayerInfo.sharedInstance.isUserInfoValid()) {
+				Debug.LogError("Invalid user info");
+
+				userName = (string)PlayerInfo.sharedInstance.deviceName;
+
+				setValue("userName", userName);
+				setValue("userPass", userPass);
+				
+				SyncVia("OnNewUser");
+			} else {
+				setValue("userName", userName);
+				setValue("userPass", userPass);
+				SyncVia("OnOldUser");
+			}
+		}
+	}
+}

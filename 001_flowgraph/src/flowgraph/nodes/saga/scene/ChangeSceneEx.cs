@@ -1,0 +1,21 @@
+using UnityEngine;
+using System.Reflection;
+
+namespace flowgraph.nodes.saga.scene
+{
+	[System.Serializable, FlowgraphInput("Sync", CAT.ACTION), FlowgraphInput("data", CAT.DATA), FlowgraphOutput("OnSceneNotFound", CAT.SIGNAL)]
+	public class ChangeSceneEx : Node 
+	{
+		public ESceneIDs sceneId;
+		
+		public ChangeSceneEx () { }
+
+		public void Sync() {
+			FieldInfo info = typeof(SceneIDs).GetField(sceneId.ToString(), BindingFlags.Static | BindingFlags.Public);
+			if(info != null) {
+				string value =  (string)info.GetValue(null);
+				SceneBattle.self.Exit(SceneBattle.ExitMode.WIN);
+			}
+		}
+	}
+}

@@ -1,0 +1,47 @@
+using UnityEngine;
+
+public class AELoadingScreenFull : MonoBehaviour
+{
+    private static AELoadingScreenFull instance;
+
+    public static AELoadingScreenFull Instance
+    {
+        get
+        {
+            if (instance == null)
+            {
+                instance = ((AELoadingScreenFull)Instantiate(Resources.Load<AELoadingScreenFull>("PopUp-FullLoading+Camera")));
+                instance.transform.position = Vector3.one * 100;
+            }
+            return instance;
+        }
+    }
+
+    public AEPopup Pop { get; private set; }
+
+    void Awake()
+    {
+        if (instance == null)
+            instance = this;
+        if(instance != this)
+        {
+            ALTEVEL.Utils.print("A copy of loading popup found!");
+            Destroy(gameObject);
+        }
+        else
+            DontDestroyOnLoad(gameObject);
+        Pop = GetComponent<AEPopup>();
+        Pop.Hide();
+    }
+
+    public void Show()
+    {
+        if (Pop.Visible) return;
+        Pop.Show(AEPopup.AnimationMode.Fade);
+    }
+    public void Hide()
+    {
+        if (!Pop.Visible) return;
+        Pop.Hide();
+    }
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+namespace flowgraph.nodes.data
+{
+	[FlowgraphNode("Prefab")]
+	[FlowgraphOutput("Value", AnchorType.Other)]
+	public class Prefab : Node {
+
+		public GameObject value;
+
+		public override object getValue(string name){
+			return value;
+		}
+	}
+}
