@@ -157,7 +157,7 @@ public class DialogController : MonoBehaviour
             this.slot = caster.Slot;
             this.relation = caster.Relation;
 
-            if((flag & SkillPerformFlag.isCritical) != 0)
+            if((flag & SkillPerformFlag.CRITICAL) != 0)
             {
                 Dialog dialog = checkTrigger(DialogTrigger.Crit);
                 if(dialog != null)
@@ -165,7 +165,7 @@ public class DialogController : MonoBehaviour
                     executeDialog(dialog);
                 }
             }
-            else if((flag & SkillPerformFlag.isBlocked) != 0)
+            else if((flag & SkillPerformFlag.BLOCKED) != 0)
             {
                 Dialog dialog = checkTrigger(DialogTrigger.Blocked);
                 if(dialog != null)
@@ -173,7 +173,7 @@ public class DialogController : MonoBehaviour
                     executeDialog(dialog);
                 }
             }
-            else if((flag & SkillPerformFlag.isEvaded) != 0)
+            else if((flag & SkillPerformFlag.EVADE) != 0)
             {
                 Dialog dialog = checkTrigger(DialogTrigger.Evaded);
                 if(dialog != null)
@@ -272,7 +272,7 @@ public class DialogController : MonoBehaviour
         else
         {
             this.slot = target.Slot;
-            this.relation = Relation.Enemy;
+            this.relation = Relation.ENEMY;
         }
     }
 

@@ -388,16 +388,16 @@ public class BuyPremiumPopUp : MonoBehaviour
         if (units.Count < 8) {
             ALTEVEL.Utils.printFormat("BuyPremium as Reward will receive unit of tier {0}!", tier);
             switch (tier) {
-                case Saga.Common.Tier.TIER_1:
+                case Saga.Common.Tier.One:
                     ALTEVEL.Utils.SetSplitSprite(rewardIcon, ALTEVEL.Utils.GetSpriteIconByItemType("itm_icon_token_unit", Saga.Common.RewardItemType.Unit));
                     break;
-                case Saga.Common.Tier.TIER_2:
+                case Saga.Common.Tier.Two:
                     ALTEVEL.Utils.SetSplitSprite(rewardIcon, ALTEVEL.Utils.GetSpriteIconByItemType("itm_icon_token_unit2", Saga.Common.RewardItemType.Unit));
                     break;
-                case Saga.Common.Tier.TIER_3:
+                case Saga.Common.Tier.Three:
                     ALTEVEL.Utils.SetSplitSprite(rewardIcon, ALTEVEL.Utils.GetSpriteIconByItemType("itm_icon_token_unit3", Saga.Common.RewardItemType.Unit));
                     break;
-                case Saga.Common.Tier.TIER_4:
+                case Saga.Common.Tier.Four:
                     ALTEVEL.Utils.SetSplitSprite(rewardIcon, ALTEVEL.Utils.GetSpriteIconByItemType("itm_icon_token_unit4", Saga.Common.RewardItemType.Unit));
                     break;
             }

@@ -3,7 +3,7 @@ using System;
 using UnityEngine;
 using UnityEngine.SocialPlatforms;
 using ALTEVEL;
-using AEJSON;
+using SimpleJSON;
 using Saga;
 using GooglePlayGames;
 

@@ -33,7 +33,7 @@ namespace flowgraph.nodes.cloud
             timeElapsed = 0;
 
             string jsonString = getInputString("json", "{}");
-            JSONClass json = JObject.Parse(jsonString) as JSONClass;
+            JSONClass json = JSON.Parse(jsonString) as JSONClass;
 
             App42Cloud.codeService.RunJavaCode(Function, json, this);
 

@@ -15,6 +15,17 @@ namespace flowgraph.nodes.unity {
         {
         }
 
+        public void Sync()
+        {
+            GameObject prefab = Resources.Load<GameObject>(getInputString("Prefab", string.Empty));
+
+            if (prefab != null)
+            {
+                setValue("Object", GameObject.Instantiate(prefab));
+                SyncVia("OnSpawned");
+            }
+        }
+
     }
 
 }

@@ -14,7 +14,7 @@ namespace flowgraph.nodes.saga.battle
         {
             InputLayers.setLayerActivity(0, true);
 
-            if (TutorialManager.Instance.CurrentStep >= TutorialManager.TutorialAction.SHOW_SKILL_EVENT)
+            if (TutorialManager.Instance.CurrentStep >= TutorialStep.SHOW_SKILL_EVENT)
             {
                 BattleController.Instance.battlePanel.setControlState(BattlePanel.BattlePanelControls.SKILLS, true, true);
                 BattleController.Instance.battlePanel.setControlState(BattlePanel.BattlePanelControls.SKILLS_KEY, true, true);

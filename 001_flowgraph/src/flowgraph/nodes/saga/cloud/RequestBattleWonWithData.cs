@@ -20,7 +20,7 @@ namespace flowgraph.nodes.saga.cloud
 
 			ALTEVEL.UnifiedRequest unifiedRequest = ALTEVEL.UnifiedRequest.Instance;
 			unifiedRequest.AppendRequest(new ALTEVEL.RequestMode[] { ALTEVEL.RequestMode.NotifyBattle });
-			unifiedRequest.AppendInputField(ALTEVEL.InputParam.NOTIFYBATTLEDATA, notifyData);
+			unifiedRequest.AppendInputField(ALTEVEL.InputParam.NotifyBattleData, notifyData);
 			unifiedRequest.Send(outputData => {
 				if(isRunning) {
 					end();
@@ -38,7 +38,7 @@ namespace flowgraph.nodes.saga.cloud
 		NotifyBattleData createNotifyData() {
 			NotifyBattleUnitDataList units = new NotifyBattleUnitDataList();
 
-			BattleSlots players = BattleController.Instance.AllSlots.WithRelation(Relation.PLAYER);
+			BattleSlots players = BattleController.Instance.AllSlots.WithRelation(Relation.FRIENDLY);
 			foreach(var player in players) {
 				Saga.Database.Entities.PersistentStatList statList = new Saga.Database.Entities.PersistentStatList();
 				statList.setStatValue(Saga.Common.SkillStats.HP, player.statsRel.HP);

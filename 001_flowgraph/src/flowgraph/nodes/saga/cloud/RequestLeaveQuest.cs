@@ -28,9 +28,9 @@ namespace flowgraph.nodes.saga.cloud
 				unifiedRequest.AppendRequest(new ALTEVEL.RequestMode[] { ALTEVEL.RequestMode.LeaveQuest });
 			}
 
-			unifiedRequest.AppendInputField(ALTEVEL.InputParam.PLAYERID, playerId);
-			unifiedRequest.AppendInputField(ALTEVEL.InputParam.QUESTID, questId);
-			unifiedRequest.AppendInputField(ALTEVEL.InputParam.NOTIFYBATTLEDATA, notifyData);
+			unifiedRequest.AppendInputField(ALTEVEL.InputParam.PlayerID, playerId);
+			unifiedRequest.AppendInputField(ALTEVEL.InputParam.QuestID, questId);
+			unifiedRequest.AppendInputField(ALTEVEL.InputParam.NotifyBattleData, notifyData);
 			unifiedRequest.Send(outputData => { 
 				if(isRunning) {
 					end();
@@ -47,7 +47,7 @@ namespace flowgraph.nodes.saga.cloud
 		NotifyBattleData createNotifyData() {
 			NotifyBattleUnitDataList units = new NotifyBattleUnitDataList();
 
-			BattleSlots players = BattleController.Instance.AllSlots.WithRelation(Relation.PLAYER);
+			BattleSlots players = BattleController.Instance.AllSlots.WithRelation(Relation.FRIENDLY);
 			foreach(var player in players) {
 				Saga.Database.Entities.PersistentStatList statList = new Saga.Database.Entities.PersistentStatList();
 				statList.setStatValue(Saga.Common.SkillStats.HP, player.statsRel.HP);

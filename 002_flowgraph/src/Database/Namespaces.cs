@@ -1,0 +1,10 @@
+// Namespaces that first-commit files import without using a type from them.
+namespace Saga.Database.Utils
+{
+	internal static class NamespaceAnchor { }
+}
+
+namespace Saga.App42Web
+{
+	internal static class NamespaceAnchor { }
+}

@@ -1,0 +1,23 @@
+using System;
+using System.Xml;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using SimpleJSON;
+using ALTEVEL;
+using Saga.Common;
+using Saga.Common.AI;
+using Saga.Database;
+using Saga.Database.Entities;
+using Saga.Security;
+using com.shephertz.app42.paas.sdk.csharp.customcode;
+
+namespace Saga.Security
+{
+	public class SafeString
+	{
+		public bool IsValid() { return default; }
+		public static implicit operator string(SafeString v) { return default; }
+		public static implicit operator SafeString(string v) { return default; }
+	}
+}

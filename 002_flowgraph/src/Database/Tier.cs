@@ -1,0 +1,15 @@
+namespace Saga.Common
+{
+	public enum Tier
+	{
+		Zero = 0,
+		One = 1,
+		Two = 2,
+		Three = 3,
+		Four = 4,
+		Five = 5,
+		Six = 6,
+		Seven = 7,
+		Eight = 8
+	}
+}

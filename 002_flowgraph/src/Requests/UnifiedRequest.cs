@@ -1,0 +1,28 @@
+using System;
+using System.Xml;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using SimpleJSON;
+using ALTEVEL;
+using Saga.Common;
+using Saga.Common.AI;
+using Saga.Database;
+using Saga.Database.Entities;
+using Saga.Security;
+using com.shephertz.app42.paas.sdk.csharp.customcode;
+
+namespace ALTEVEL
+{
+	public class UnifiedRequest
+	{
+		public static UnifiedRequest Instance { get; set; }
+		public SagaRequest.Options Options { get; set; }
+		public bool OverrideSendMode { get; set; }
+		public bool SendAsDev { get; set; }
+		public void AppendInputField(InputParam key, object value) { }
+		public void AppendRequest(params RequestMode[] modes) { }
+		public void OnComplete(System.Action<DBOutput> onComplete) { }
+		public void Send(System.Action<DBOutput> onFinished) { }
+	}
+}

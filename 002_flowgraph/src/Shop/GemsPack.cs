@@ -1,0 +1,22 @@
+using System;
+using System.Xml;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using SimpleJSON;
+using ALTEVEL;
+using Saga.Common;
+using Saga.Common.AI;
+using Saga.Database;
+using Saga.Database.Entities;
+using Saga.Security;
+using com.shephertz.app42.paas.sdk.csharp.customcode;
+
+public class GemsPack
+{
+	public float Cost { get; set; }
+	public float CostAnalitics { get; set; }
+	public string Currency { get; set; }
+	public int GemsCount { get; set; }
+	public string SKU { get; set; }
+}
