@@ -1,18 +1,5 @@
-using System;
-using System.Xml;
-using System.Collections;
-using System.Collections.Generic;
-using UnityEngine;
-using SimpleJSON;
-using ALTEVEL;
-using Saga.Common;
-using Saga.Common.AI;
-using Saga.Database;
-using Saga.Database.Entities;
-using Saga.Security;
-using com.shephertz.app42.paas.sdk.csharp.customcode;
-
 namespace Ai
 {
-	public enum Operation {  }
+	// How a condition compares a value with its constant (as the flowgraph's IfElse compares).
+	public enum Operation { Lower, LowerOrEqual, Equal, GreaterOrEqual, Greater, Not }
 }

@@ -1,23 +1,23 @@
-using System;
 using System.Xml;
-using System.Collections;
-using System.Collections.Generic;
-using UnityEngine;
-using SimpleJSON;
-using ALTEVEL;
-using Saga.Common;
-using Saga.Common.AI;
-using Saga.Database;
-using Saga.Database.Entities;
-using Saga.Security;
-using com.shephertz.app42.paas.sdk.csharp.customcode;
 
 public class Container
 {
 	public bool active { get; set; }
-	public DialogController controller { get; set; }
-	public string id { get; set; }
-	public virtual void OnDisable() { }
-	public virtual void OnEnable() { }
-	public virtual void Read(XmlElement element, DialogController controller) { }
+	public DialogController controller { get; private set; }
+	public string id { get; private set; }
+
+	public virtual void Read(XmlElement element, DialogController controller)
+	{
+		this.controller = controller;
+		id = element.GetAttribute("id");
+		active = Saga.Utils.Convert.toBool(element.GetAttribute("active"), true);
+	}
+
+	public virtual void OnEnable()
+	{
+	}
+
+	public virtual void OnDisable()
+	{
+	}
 }

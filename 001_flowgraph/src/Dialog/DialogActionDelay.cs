@@ -1,17 +1,28 @@
-using System;
 using System.Xml;
-using System.Collections;
-using System.Collections.Generic;
-using UnityEngine;
-using SimpleJSON;
-using ALTEVEL;
-using Saga.Common;
-using Saga.Common.AI;
-using Saga.Database;
-using Saga.Database.Entities;
-using Saga.Security;
-using com.shephertz.app42.paas.sdk.csharp.customcode;
 
+// Waits its time (seconds) before the next action.
 public class DialogActionDelay : IDialogAction
 {
+	private float time;
+	private float elapsed;
+
+	public override void Read(XmlElement element)
+	{
+		base.Read(element);
+		time = Saga.Utils.Convert.toFloat(element.GetAttribute("time"), 0.0f);
+	}
+
+	public override void Start()
+	{
+		elapsed = 0.0f;
+	}
+
+	public override void Update(float dt)
+	{
+		elapsed += dt;
+		if(elapsed >= time)
+		{
+			done();
+		}
+	}
 }

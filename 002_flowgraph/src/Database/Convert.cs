@@ -1,22 +1,27 @@
-using System;
-using System.Xml;
-using System.Collections;
-using System.Collections.Generic;
-using UnityEngine;
-using SimpleJSON;
-using ALTEVEL;
-using Saga.Common;
-using Saga.Common.AI;
-using Saga.Database;
-using Saga.Database.Entities;
-using Saga.Security;
-using com.shephertz.app42.paas.sdk.csharp.customcode;
+using System.Globalization;
 
 namespace Saga.Utils
 {
 	public static class Convert
 	{
-		public static bool toBool(string value, bool defaultValue) { return default; }
-		public static float toFloat(string value, float defaultValue) { return default; }
+		public static bool toBool(string value, bool defaultValue)
+		{
+			if(value == "1")
+			{
+				return true;
+			}
+			if(value == "0")
+			{
+				return false;
+			}
+			bool result;
+			return bool.TryParse(value, out result) ? result : defaultValue;
+		}
+
+		public static float toFloat(string value, float defaultValue)
+		{
+			float result;
+			return float.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out result) ? result : defaultValue;
+		}
 	}
 }

@@ -1,19 +1,28 @@
-using System;
-using System.Xml;
-using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using SimpleJSON;
-using ALTEVEL;
-using Saga.Common;
-using Saga.Common.AI;
-using Saga.Database;
-using Saga.Database.Entities;
-using Saga.Security;
-using com.shephertz.app42.paas.sdk.csharp.customcode;
 
+// Spawns components on child objects of its own and clears them again.
 public class UISpawner : MonoBehaviour
 {
-	public void clear() { }
-	public T spawn<T>(bool activate) where T : Component { return default; }
+	List<Component> spawned = new List<Component>();
+
+	public void clear()
+	{
+		foreach (Component c in spawned)
+		{
+			if (c != null)
+				Destroy(c.gameObject);
+		}
+		spawned.Clear();
+	}
+
+	public T spawn<T>(bool activate) where T : Component
+	{
+		GameObject go = new GameObject(typeof(T).Name + spawned.Count);
+		go.SetActive(activate);
+		go.transform.parent = transform;
+		T component = go.AddComponent<T>();
+		spawned.Add(component);
+		return component;
+	}
 }
