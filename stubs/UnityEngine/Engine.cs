@@ -88,6 +88,7 @@ namespace UnityEngine
 						Object.DestroyNow(d.obj);
 					}
 				}
+				inTick = inEndOfFrame = false;
 				if (levelToLoad != null)
 				{
 					string level = levelToLoad;
@@ -144,6 +145,13 @@ namespace UnityEngine
 			TouchScreenKeyboard.Opened = null;
 			Application.Reset();
 			Time.Reset();
+		}
+
+		// A prefab: an object outside the scene (never awake, updated or found, kept on level loads); Instantiate makes live copies.
+		// Objects parented to it before their components are added stay asleep too.
+		public static GameObject CreatePrefab(string name)
+		{
+			return new GameObject(name) { asset = true, keepOnLoad = true };
 		}
 
 		// Destroys the root objects not kept with DontDestroyOnLoad (for a host's scene loader).

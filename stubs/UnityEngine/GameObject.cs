@@ -9,6 +9,7 @@ namespace UnityEngine
 		internal static readonly List<GameObject> all = new List<GameObject>();
 		internal readonly List<Component> components = new List<Component>();
 		internal bool keepOnLoad;
+		internal bool asset;
 		bool active = true;
 
 		public GameObject() : this("New Game Object")
@@ -41,7 +42,7 @@ namespace UnityEngine
 			get
 			{
 				Transform parent = transform.parentTransform;
-				return active && (parent is null || parent.gameObject.activeInHierarchy);
+				return active && !asset && (parent is null || parent.gameObject.activeInHierarchy);
 			}
 		}
 
