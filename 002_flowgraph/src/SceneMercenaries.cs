@@ -140,6 +140,7 @@ public class SceneMercenaries : Chamber
                 units = data.Mercenaries.mercenaries;
                 
                 timeLeft = data.Mercenaries.timeLeft;
+                StartCoroutine("coUpdateTimer");
                 
                 Utils.print(" =========>>>> timeLeft : " + timeLeft);
                 

@@ -48,6 +48,7 @@ namespace UnityEngine
 		static bool inTick;
 		static bool inEndOfFrame;
 		static string levelToLoad;
+		static GameObject mouseTarget;
 
 		// Called by Application.LoadLevel with the level's name (at the end of the frame when asked during a tick).
 		public static Action<string> SceneLoader;
@@ -69,6 +70,7 @@ namespace UnityEngine
 					}
 				}
 				SendAll(all, "FixedUpdate");
+				SendMouseEvents();
 				SendAll(all, "Update");
 				foreach (Invocation i in invokes.ToArray())
 				{
@@ -100,6 +102,69 @@ namespace UnityEngine
 			{
 				inTick = inEndOfFrame = false;
 				Input.EndFrame();
+			}
+		}
+
+		// OnMouseDown, OnMouseUp and OnMouseUpAsButton (left button) for the object whose BoxCollider2D holds the point under the mouse.
+		static void SendMouseEvents()
+		{
+			if (Input.GetMouseButtonDown(0))
+			{
+				mouseTarget = ObjectUnderMouse();
+				SendTo(mouseTarget, "OnMouseDown");
+			}
+			if (Input.GetMouseButtonUp(0) && mouseTarget)
+			{
+				GameObject target = mouseTarget;
+				mouseTarget = null;
+				SendTo(target, "OnMouseUp");
+				if (ObjectUnderMouse() == target)
+				{
+					SendTo(target, "OnMouseUpAsButton");
+				}
+			}
+		}
+
+		// As seen by any enabled Camera of an active object.
+		static GameObject ObjectUnderMouse()
+		{
+			foreach (GameObject cam in GameObject.all.ToArray())
+			{
+				Camera c = cam.GetComponent<Camera>();
+				if (!c || !c.enabled || !cam.activeInHierarchy)
+				{
+					continue;
+				}
+				Vector3 p = c.ScreenToWorldPoint(Input.mousePosition);
+				foreach (GameObject go in GameObject.all.ToArray())
+				{
+					BoxCollider2D box = go.GetComponent<BoxCollider2D>();
+					if (box && box.enabled && go.activeInHierarchy)
+					{
+						Vector3 scale = go.transform.lossyScale;
+						Vector3 centre = go.transform.position + new Vector3(box.offset.x * scale.x, box.offset.y * scale.y, 0f);
+						if (Mathf.Abs(p.x - centre.x) <= Mathf.Abs(box.size.x * scale.x) * 0.5f && Mathf.Abs(p.y - centre.y) <= Mathf.Abs(box.size.y * scale.y) * 0.5f)
+						{
+							return go;
+						}
+					}
+				}
+			}
+			return null;
+		}
+
+		static void SendTo(GameObject go, string message)
+		{
+			if (!go)
+			{
+				return;
+			}
+			foreach (Component c in go.components.ToArray())
+			{
+				if (c is MonoBehaviour b && Runs(b))
+				{
+					b.Send(message);
+				}
 			}
 		}
 
@@ -135,6 +200,7 @@ namespace UnityEngine
 			coroutines.Clear();
 			doomed.Clear();
 			levelToLoad = null;
+			mouseTarget = null;
 			SceneLoader = null;
 			PlayerPrefs.DeleteAll();
 			Resources.Clear();

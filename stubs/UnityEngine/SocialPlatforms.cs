@@ -35,6 +35,7 @@ namespace UnityEngine
 			}
 		}
 
-		public static ILocalUser localUser { get; } = new LocalUser();
+		// A test may set a signed-in user of its own.
+		public static ILocalUser localUser { get; set; } = new LocalUser();
 	}
 }

@@ -14,7 +14,7 @@ namespace Ai
         public BehaviourState defaultState;
         BehaviourState actualState;
     
-        void Start ()
+        void Awake ()
         {
             // remember states
             states = new List<BehaviourState>(GetComponentsInChildren<BehaviourState>());

@@ -1,1 +1,2 @@
-public enum ActionType { DAMAGE }
+// What an effect did to the unit it is on.
+public enum ActionType { DAMAGE, HEAL, BUFF, DEBUFF }

@@ -1,1 +1,2 @@
-public enum BattleCompletionState {  }
+// How the player's battle ended.
+public enum BattleCompletionState { WON, LOST, LEFT }

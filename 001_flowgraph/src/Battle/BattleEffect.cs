@@ -1,5 +1,4 @@
-using Saga.Database.Entities;
-
+// An action that has taken effect on a unit.
 public class BattleEffect
 {
 	public Saga.Database.Entities.Action action { get; set; }

@@ -1,5 +1,12 @@
+// Runs the actions of the battle; knows the unit about to act.
 public class BattleHandler
 {
 	public static BattleHandler Instance { get; set; }
-	public void callCasterSelected(BattleSlotBase slot) { }
+
+	public BattleSlotBase caster;
+
+	public void callCasterSelected(BattleSlotBase slot)
+	{
+		caster = slot;
+	}
 }

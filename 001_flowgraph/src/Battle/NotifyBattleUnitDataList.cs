@@ -1,6 +1,10 @@
+using System.ComponentModel;
 using Saga.Database;
 
+[TypeConverter(typeof(JSONTableConverter<NotifyBattleUnitDataList, NotifyBattleUnitData>))]
 public class NotifyBattleUnitDataList : DbTable<NotifyBattleUnitData>
 {
-	public NotifyBattleUnitDataList() { }
+	public NotifyBattleUnitDataList()
+	{
+	}
 }

@@ -1,8 +1,31 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 
+// Watches the device's internet reachability and tells its listeners when it changes.
 public class InternetChecker : MonoBehaviour
 {
-	public static bool InternetAvaible { get; set; }
-	public void registerStatusChangedListener(System.Action<bool> listener) { }
+	readonly List<Action<bool>> listeners = new List<Action<bool>>();
+	bool lastStatus = true;
+
+	public static bool InternetAvaible
+	{
+		get { return Application.internetReachability != NetworkReachability.NotReachable; }
+	}
+
+	public void registerStatusChangedListener(Action<bool> listener)
+	{
+		listeners.Add(listener);
+	}
+
+	void Update()
+	{
+		bool status = InternetAvaible;
+		if (status != lastStatus)
+		{
+			lastStatus = status;
+			foreach (Action<bool> listener in listeners.ToArray())
+				listener(status);
+		}
+	}
 }

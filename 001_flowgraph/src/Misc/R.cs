@@ -4,7 +4,29 @@ public static class R
 	public static float pixelToUnitCoef { get; set; }
 	public static long timeMilisSinceEnterLoginScene { get; set; }
 	public static StoreID GetStoreID { get; set; }
-	public static bool HasInternet { get; set; }
-	public static bool InputEnabled { get; set; }
-	public static void ExitLoginScene(ref string sceneName, ref object sceneData) { }
+	public static bool HasInternet { get { return InternetChecker.InternetAvaible; } }
+
+	static string loginLeftSceneName;
+	static object loginLeftSceneData;
+
+	public static bool InputEnabled
+	{
+		get { return tk2dUIManager.Instance.InputEnabled; }
+		set { tk2dUIManager.Instance.InputEnabled = value; }
+	}
+
+	// The scene (and its data) that was left for the Login scene, handed out once.
+	internal static void EnterLoginScene(string sceneName, object sceneData)
+	{
+		loginLeftSceneName = sceneName;
+		loginLeftSceneData = sceneData;
+	}
+
+	public static void ExitLoginScene(ref string sceneName, ref object sceneData)
+	{
+		sceneName = loginLeftSceneName;
+		sceneData = loginLeftSceneData;
+		loginLeftSceneName = null;
+		loginLeftSceneData = null;
+	}
 }

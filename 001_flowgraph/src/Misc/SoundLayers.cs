@@ -1,1 +1,2 @@
-public enum SoundLayers { BATTLE }
+// Groups of sounds, by the part of the game that plays them.
+public enum SoundLayers { UI, BATTLE }

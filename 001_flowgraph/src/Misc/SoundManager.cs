@@ -1,8 +1,17 @@
 using UnityEngine;
 
+// The battle's sounds: a music channel and an effects channel.
 public class SoundManager : MonoBehaviour
 {
-	public SoundChannel music { get; set; }
-	public SoundChannel sfx { get; set; }
-	public static SoundManager sharedManager { get; set; }
+	public static SoundManager sharedManager { get; private set; }
+
+	public SoundChannel music { get; private set; }
+	public SoundChannel sfx { get; private set; }
+
+	void Awake()
+	{
+		sharedManager = this;
+		music = new SoundChannel();
+		sfx = new SoundChannel();
+	}
 }

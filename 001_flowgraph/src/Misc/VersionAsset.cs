@@ -1,8 +1,9 @@
 using UnityEngine;
 
-public class VersionAsset : UnityEngine.Object
+// The build's version, shipped with the game as Resources/version.json.
+public class VersionAsset : ScriptableObject
 {
-	public int Build { get; set; }
-	public int MajorVersion { get; set; }
-	public int MinorVersion { get; set; }
+	public int MajorVersion;
+	public int MinorVersion;
+	public int Build;
 }

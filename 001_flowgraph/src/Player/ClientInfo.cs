@@ -1,4 +1,10 @@
+// What the client knows of the server.
 public class ClientInfo
 {
-	public void setServerInfo(ServerInfo serverInfo) { }
+	public ServerInfo serverInfo;
+
+	public void setServerInfo(ServerInfo serverInfo)
+	{
+		this.serverInfo = serverInfo;
+	}
 }

@@ -1,4 +1,4 @@
 public class PlayerSettings
 {
-	public bool musicOn { get; set; }
+	public bool musicOn = true;
 }

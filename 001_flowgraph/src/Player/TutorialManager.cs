@@ -1,5 +1,25 @@
+using UnityEngine;
+
+// The tutorial's progress, kept in PlayerPrefs.
 public class TutorialManager
 {
-	public TutorialStep CurrentStep { get; set; }
-	public static TutorialManager Instance { get; set; }
+	static TutorialManager instance;
+
+	public static TutorialManager Instance
+	{
+		get
+		{
+			if (instance == null)
+			{
+				instance = new TutorialManager();
+			}
+			return instance;
+		}
+	}
+
+	public TutorialStep CurrentStep
+	{
+		get { return (TutorialStep)PlayerPrefs.GetInt("TutorialStep"); }
+		set { PlayerPrefs.SetInt("TutorialStep", (int)value); }
+	}
 }

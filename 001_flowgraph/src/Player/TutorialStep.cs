@@ -1,1 +1,1 @@
-public enum TutorialStep { SHOW_SKILL_EVENT }
+public enum TutorialStep { NONE, FIRST_BATTLE, SHOW_SKILL_EVENT, COMPLETED }

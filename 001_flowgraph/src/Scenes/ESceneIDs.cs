@@ -1,1 +1,2 @@
-public enum ESceneIDs {  }
+// The fields of SceneIDs, for the editor.
+public enum ESceneIDs { Intro, Login, Map, Battle, Cutscene }

@@ -1,3 +1,40 @@
+using UnityEngine;
+using flowgraph;
+
+// A scene run by its graph: started on init, updated each frame, and told the scene's events.
 public class FlowgraphScene : IScene
 {
+	public Graph graph = new Graph();
+
+	public override void init()
+	{
+		base.init();
+		graph.startGraph("Sync");
+	}
+
+	public override void update()
+	{
+		base.update();
+		graph.update(Time.deltaTime);
+	}
+
+	void OnEnable()
+	{
+		graph.sendEvent("OnEnable");
+	}
+
+	void OnDisable()
+	{
+		graph.sendEvent("OnDisable");
+	}
+
+	void OnApplicationQuit()
+	{
+		graph.sendEvent("OnQuit");
+	}
+
+	void OnApplicationPause(bool paused)
+	{
+		graph.sendEvent(paused ? "OnPause" : "OnResume");
+	}
 }

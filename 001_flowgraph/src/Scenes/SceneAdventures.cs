@@ -1,7 +1,20 @@
 using UnityEngine;
 
+// The adventures scene's root, kept across the chambers: the animation of a received unit.
 public class SceneAdventures : MonoBehaviour
 {
-	public ReceiveCharAnim CharAnim { get; set; }
-	public static SceneAdventures self { get; set; }
+	public static SceneAdventures self;
+
+	public ReceiveCharAnim CharAnim;
+
+	void Awake()
+	{
+		self = this;
+		DontDestroyOnLoad(gameObject);
+	}
+
+	void OnDestroy()
+	{
+		self = null;
+	}
 }

@@ -1,15 +1,33 @@
-using System;
+using System.ComponentModel;
 using Saga.Common;
 
 namespace Saga.Database.Entities
 {
-	public class Action
+	// One effect of a skill: which stat of whom it changes, and by how much.
+	[TypeConverter(typeof(JSONClassConverter<Action>))]
+	public class Action : DbBase
 	{
-		public Duration Duration { get; set; }
-		public SkillEffects Effect { get; set; }
-		public SkillPower Power { get; set; }
-		public SkillStats Stats { get; set; }
-		public SkillSubTypes SubType { get; set; }
+		public Action() : base()
+		{
+			Power = new SkillPower();
+		}
+
+		[Db("type")]
 		public SkillTypes Type { get; set; }
+
+		[Db("sub")]
+		public SkillSubTypes SubType { get; set; }
+
+		[Db("stat")]
+		public SkillStats Stats { get; set; }
+
+		[Db("eff")]
+		public SkillEffects Effect { get; set; }
+
+		[Db("pow")]
+		public SkillPower Power { get; set; }
+
+		[Db("dur")]
+		public Duration Duration { get; set; }
 	}
 }

@@ -1,4 +1,5 @@
-public class AdventureDiscoveryInfo
+using Saga.Database;
+
+public class AdventureDiscoveryInfo : DbBase
 {
-	public AdventureDiscoveryInfo() { }
 }

@@ -1,4 +1,7 @@
 namespace Saga.Common
 {
-	public enum CurrencyType { Gems }
+	public enum CurrencyType
+	{
+		Coins, Gems
+	}
 }

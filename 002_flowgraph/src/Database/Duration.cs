@@ -1,4 +1,5 @@
 namespace Saga.Common
 {
-	public enum Duration { DIE }
+	// How long an action lasts: once, or until its target dies.
+	public enum Duration { INSTANT, DIE }
 }

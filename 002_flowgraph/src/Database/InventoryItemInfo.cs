@@ -1,15 +1,32 @@
+using System.ComponentModel;
 using Saga.Common;
+using Saga.Database;
 using Saga.Database.Entities;
 
-public class InventoryItemInfo
+[TypeConverter(typeof(JSONClassConverter<InventoryItemInfo>))]
+public class InventoryItemInfo : DbBase
 {
-	public InventoryItemInfo() { }
+	[Db("id")]
 	public string Id { get; set; }
-	public Item.CurrencyItemInfo currency { get; set; }
-	public string description { get; set; }
-	public string icon { get; set; }
-	public int itemCount { get; set; }
+
+	[Db("iid")]
 	public string itemID { get; set; }
-	public RewardItemType itemType { get; set; }
+
+	[Db("name")]
 	public string name { get; set; }
+
+	[Db("desc")]
+	public string description { get; set; }
+
+	[Db("icon")]
+	public string icon { get; set; }
+
+	[Db("count")]
+	public int itemCount { get; set; }
+
+	[Db("type")]
+	public RewardItemType itemType { get; set; }
+
+	[Db("currency")]
+	public Item.CurrencyItemInfo currency { get; set; }
 }

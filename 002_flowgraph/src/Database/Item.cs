@@ -1,14 +1,18 @@
+using System.ComponentModel;
 using Saga.Common;
 
 namespace Saga.Database.Entities
 {
-	public class Item
+	public class Item : DbBase
 	{
-		public class CurrencyItemInfo
+		[TypeConverter(typeof(JSONClassConverter<CurrencyItemInfo>))]
+		public class CurrencyItemInfo : DbBase
 		{
-			public CurrencyItemInfo() { }
-			public int count { get; set; }
+			[Db("type")]
 			public CurrencyType currencyType { get; set; }
+
+			[Db("count")]
+			public int count { get; set; }
 		}
 	}
 }

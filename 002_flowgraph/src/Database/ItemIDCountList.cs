@@ -1,6 +1,7 @@
+using System.ComponentModel;
 using Saga.Database;
 
+[TypeConverter(typeof(JSONTableConverter<ItemIDCountList, ItemIDCount>))]
 public class ItemIDCountList : DbTable<ItemIDCount>
 {
-	public ItemIDCountList() { }
 }

@@ -1,6 +1,7 @@
+using System.ComponentModel;
 using Saga.Database;
 
+[TypeConverter(typeof(JSONTableConverter<MercenaryInfoList, MercenaryInfo>))]
 public class MercenaryInfoList : DbTable<MercenaryInfo>
 {
-	public MercenaryInfoList() { }
 }

@@ -3,8 +3,3 @@ namespace Saga.Database.Utils
 {
 	internal static class NamespaceAnchor { }
 }
-
-namespace Saga.App42Web
-{
-	internal static class NamespaceAnchor { }
-}

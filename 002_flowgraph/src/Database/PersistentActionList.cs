@@ -1,9 +1,12 @@
-using Saga.Database;
+using System.ComponentModel;
 
 namespace Saga.Database.Entities
 {
+	[TypeConverter(typeof(JSONTableConverter<PersistentActionList, PersistentAction>))]
 	public class PersistentActionList : DbTable<PersistentAction>
 	{
-		public PersistentActionList() { }
+		public PersistentActionList()
+		{
+		}
 	}
 }

@@ -1,4 +1,7 @@
 namespace Saga.Common
 {
-	public enum QuestDifficulty {  }
+	public enum QuestDifficulty
+	{
+		Easy, Normal, Hard
+	}
 }

@@ -1,4 +1,7 @@
 namespace Saga.Common
 {
-	public enum QuestStatus {  }
+	public enum QuestStatus
+	{
+		Locked, Open, Completed
+	}
 }

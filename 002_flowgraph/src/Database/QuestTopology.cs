@@ -1,4 +1,7 @@
 namespace Saga.Common
 {
-	public enum QuestTopology {  }
+	public enum QuestTopology
+	{
+		Linear, Dungeon
+	}
 }

@@ -1,4 +1,7 @@
 namespace Saga.Common
 {
-	public enum QuestType {  }
+	public enum QuestType
+	{
+		Main, Side, Event
+	}
 }

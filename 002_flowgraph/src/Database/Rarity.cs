@@ -1,4 +1,7 @@
 namespace Saga.Common
 {
-	public enum Rarity {  }
+	public enum Rarity
+	{
+		Common, Uncommon, Rare, Epic, Legendary
+	}
 }

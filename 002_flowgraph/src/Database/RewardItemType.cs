@@ -1,4 +1,7 @@
 namespace Saga.Common
 {
-	public enum RewardItemType { Currency, Unit }
+	public enum RewardItemType
+	{
+		Item, Currency, Unit
+	}
 }

@@ -1,4 +1,4 @@
 namespace Saga.Common
 {
-	public enum SkillSubTypes { PHYSICAL }
+	public enum SkillSubTypes { PHYSICAL, ELEMENTAL }
 }

@@ -1,4 +1,5 @@
 namespace Saga.Common
 {
-	public enum Slots { Invalid }
+	// A unit's place in its side's formation, in order.
+	public enum Slots { Invalid = -1, Slot1, Slot2, Slot3, Slot4, Slot5 }
 }

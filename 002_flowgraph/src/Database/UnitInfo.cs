@@ -1,8 +1,16 @@
+using System.ComponentModel;
 using Saga.Common;
+using Saga.Database;
 
-public class UnitInfo
+[TypeConverter(typeof(JSONClassConverter<UnitInfo>))]
+public class UnitInfo : DbBase
 {
-	public string Skin { get; set; }
-	public Tier Tier { get; set; }
+	[Db("uid")]
 	public string UnitID { get; set; }
+
+	[Db("skin")]
+	public string Skin { get; set; }
+
+	[Db("tier")]
+	public Tier Tier { get; set; }
 }

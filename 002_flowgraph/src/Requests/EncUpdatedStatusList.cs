@@ -1,4 +1,5 @@
-public class EncUpdatedStatusList
+using Saga.Database;
+
+public class EncUpdatedStatusList : DbTable<DbBase>
 {
-	public EncUpdatedStatusList() { }
 }

@@ -2,5 +2,4 @@ using Saga.Database;
 
 public class IntList : DbTable<Int>
 {
-	public IntList() { }
 }

@@ -1,4 +1,5 @@
-public class InventoryToogleEquipedItemsList
+using Saga.Database;
+
+public class InventoryToogleEquipedItemsList : DbTable<DbBase>
 {
-	public InventoryToogleEquipedItemsList() { }
 }

@@ -1,3 +1,5 @@
-public class LangInput
+using Saga.Database;
+
+public class LangInput : DbBase
 {
 }

@@ -1,3 +1,5 @@
-public class LangOutput
+using Saga.Database;
+
+public class LangOutput : DbBase
 {
 }

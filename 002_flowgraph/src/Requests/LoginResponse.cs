@@ -1,9 +1,18 @@
+using System.ComponentModel;
 using Saga.Database;
 
+[TypeConverter(typeof(JSONClassConverter<LoginResponse>))]
 public class LoginResponse : DbBase
 {
-	public bool IsNewPlayer { get; set; }
-	public string Name { get; set; }
-	public string deviceUserPrefs { get; set; }
+	[Db("pid")]
 	public string playerID { get; set; }
+
+	[Db("name")]
+	public string Name { get; set; }
+
+	[Db("new")]
+	public bool IsNewPlayer { get; set; }
+
+	[Db("dup")]
+	public string deviceUserPrefs { get; set; }
 }

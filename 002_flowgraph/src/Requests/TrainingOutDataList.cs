@@ -1,4 +1,5 @@
-public class TrainingOutDataList
+using Saga.Database;
+
+public class TrainingOutDataList : DbTable<DbBase>
 {
-	public TrainingOutDataList() { }
 }

@@ -1,4 +1,5 @@
-public class UnitRefList
+using Saga.Database;
+
+public class UnitRefList : DbTable<DbBase>
 {
-	public UnitRefList() { }
 }

@@ -1,1 +1,6 @@
-public enum StoreID { Google, Amazon, Samsung }
+public enum StoreID
+{
+	Google,
+	Amazon,
+	Samsung
+}

@@ -1,7 +1,12 @@
-using UnityEngine;
-
-public class BuyPremiumPopUpButton : MonoBehaviour
+// A tab of the premium shop: shows the shop in its mode.
+public class BuyPremiumPopUpButton : ALTEVEL.Button
 {
-	public bool Active { get; set; }
-	public bool Highlighted { get; set; }
+	public BuyPremiumPopUp.Mode mode;
+
+	protected override void OnClick()
+	{
+		base.OnClick();
+
+		BuyPremiumPopUp.Instance.Show(mode);
+	}
 }

@@ -1,8 +1,41 @@
 using UnityEngine;
 using ALTEVEL;
 
+// Asks the player whether to keep the current player or take the one the Google account is bound to.
 public class LoginGIDBoundOtherPopup : MonoBehaviour
 {
-	public static LoginGIDBoundOtherPopup self { get; set; }
-	public void Show(voidBool onChoice) { }
+	public static LoginGIDBoundOtherPopup self;
+
+	voidBool onChoice;
+
+	void Awake()
+	{
+		self = this;
+	}
+
+	void OnDestroy()
+	{
+		if (self == this)
+		{
+			self = null;
+		}
+	}
+
+	public void Show(voidBool onChoice)
+	{
+		this.onChoice = onChoice;
+		GetComponent<AEPopup>().Show();
+	}
+
+	// The popup's buttons: continue with the current player (true) or take the bound one (false).
+	public void Choose(bool continueCurrentGID)
+	{
+		GetComponent<AEPopup>().Hide();
+		voidBool choice = onChoice;
+		onChoice = null;
+		if (choice != null)
+		{
+			choice(continueCurrentGID);
+		}
+	}
 }

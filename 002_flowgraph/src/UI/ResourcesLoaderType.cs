@@ -1,1 +1,5 @@
-public enum ResourcesLoaderType { ThumbCharacters }
+// The folders of Resources the game loads pictures from.
+public enum ResourcesLoaderType
+{
+	ThumbCharacters
+}

@@ -1,8 +1,8 @@
 using UnityEngine;
 
+// A sprite kept as its colour part and its alpha mask.
 public class SpriteSplit
 {
-	public SpriteSplit() { }
-	public Sprite a;
 	public Sprite rgb;
+	public Sprite a;
 }

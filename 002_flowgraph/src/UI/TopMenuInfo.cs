@@ -1,4 +1,5 @@
+// What the top menu shows of the player.
 public class TopMenuInfo
 {
-	public int level { get; set; }
+	public int level;
 }

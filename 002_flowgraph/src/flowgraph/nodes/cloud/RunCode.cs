@@ -35,9 +35,9 @@ namespace flowgraph.nodes.cloud
             string jsonString = getInputString("json", "{}");
             JSONClass json = JSON.Parse(jsonString) as JSONClass;
 
-            App42Cloud.codeService.RunJavaCode(Function, json, this);
-
             this.start();
+
+            App42Cloud.codeService.RunJavaCode(Function, json, this);
         }
 
         public override void update(float dt)

@@ -17,6 +17,7 @@ namespace flowgraph.nodes.saga.ai
 
         public void Sync()
         {
+            setValue("characters", BattleController.Instance.AllSlots.AllNotEmpty().Alive());
             SyncVia(@"Sync");
         }
 	}

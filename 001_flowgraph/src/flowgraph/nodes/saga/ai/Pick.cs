@@ -17,7 +17,14 @@ namespace flowgraph.nodes.saga.ai
         }
         public void Sync()
         {
-            SyncVia(@"OnInvalid");
+            BattleSlots characters = getInputValue("characters", null) as BattleSlots;
+            if (characters == null || characters.Count == 0)
+            {
+                SyncVia(@"OnInvalid");
+                return;
+            }
+            setValue("character", characters[0]);
+            SyncVia(@"OnValid");
         }
 	}
 }

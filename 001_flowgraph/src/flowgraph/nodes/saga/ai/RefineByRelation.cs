@@ -19,7 +19,10 @@ namespace flowgraph.nodes.saga.ai
         }
         public void Sync()
         {
-            SyncVia("Sync");
+            BattleSlots characters = getInputValue("characters", null) as BattleSlots ?? new BattleSlots();
+            characters = characters.Where(c => c.Relation == Relation);
+            setValue("characters", characters);
+            SyncVia(characters.Count > 0 ? "OnFound" : "OnNotFound");
         }
 
         public override string Title

@@ -11,13 +11,18 @@ namespace flowgraph.nodes.saga.ai
     [FlowgraphOutput(@"OnNotFound", (AnchorType) 2)]
     public class RefineLowHealth : Node
     {
+        public float health = 0.5f;
+
         public RefineLowHealth()
         {
 
         }
         public void Sync()
         {
-            SyncVia("Sync");
+            BattleSlots characters = getInputValue("characters", null) as BattleSlots ?? new BattleSlots();
+            characters = characters.Where(c => c.statsRel.HP < health);
+            setValue("characters", characters);
+            SyncVia(characters.Count > 0 ? "OnFound" : "OnNotFound");
         }
 	}
 }

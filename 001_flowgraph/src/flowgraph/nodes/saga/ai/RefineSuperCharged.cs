@@ -18,7 +18,10 @@ namespace flowgraph.nodes.saga.ai
         
         public void Sync()
         {
-            SyncVia("Sync");
+            BattleSlots characters = getInputValue("characters", null) as BattleSlots ?? new BattleSlots();
+            characters = characters.Where(c => c.IsCharged);
+            setValue("characters", characters);
+            SyncVia(characters.Count > 0 ? "OnFound" : "OnNotFound");
         }
 	}
 }

@@ -33,6 +33,7 @@ namespace flowgraph.nodes.saga.battle
         public override void start()
         {
             base.start();
+            controller = BattleController.Instance.conditions;
             targetIndex = 0;
             targetCount = conditionsToCheck.Length;
         }

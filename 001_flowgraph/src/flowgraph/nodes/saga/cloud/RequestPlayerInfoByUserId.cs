@@ -13,6 +13,7 @@ namespace flowgraph.nodes.saga.cloud
 
 		public override void start() {
 			base.start();
+			Saga.App42Web.RequestPlayerInfoByUserId.New(getInputString("userId"), OnRequestFinished);
 		}
 
 		private void OnRequestFinished(SagaRequest request) {
@@ -24,7 +25,7 @@ namespace flowgraph.nodes.saga.cloud
 					return;
 				}
 
-				Saga.Database.Entities.Player player = null;
+				Saga.Database.Entities.Player player = ((Saga.App42Web.RequestPlayerInfoByUserId)request).Result;
 
 				// Set outputs
 				setValue("playerId", player.Id.ToString());

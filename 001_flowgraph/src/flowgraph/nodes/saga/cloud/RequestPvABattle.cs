@@ -11,6 +11,7 @@ namespace flowgraph.nodes.saga.cloud {
 
 		public override void start() {
 			base.start();
+			Saga.App42Web.RequestPvABattle.New(getInputString("playerId"), OnRequestFinished);
 		}
 
 		private void OnRequestFinished(SagaRequest request) {
@@ -22,6 +23,7 @@ namespace flowgraph.nodes.saga.cloud {
 					return;
 				}
 
+				setValue("battleInfo", ((Saga.App42Web.RequestPvABattle)request).Result);
 				SyncVia("OnFinished");
 			} 
 		}// end of OnRequestFinished

@@ -9,6 +9,7 @@ namespace flowgraph.nodes.saga.cloud {
 		
 		public override void start() {
 			base.start();
+			Saga.App42Web.RequestPvPBattle.New(getInputString("invaderPlayerId"), getInputString("targetPlayerId"), OnRequestFinished);
 		}
 		
 		private void OnRequestFinished(SagaRequest request) {
@@ -19,11 +20,9 @@ namespace flowgraph.nodes.saga.cloud {
 					SyncVia("OnFailed");
 				}
 				else {
+					setValue("battleInfo", ((Saga.App42Web.RequestPvPBattle)request).Result);
 					SyncVia("OnFinished");
-					SyncVia("OnFailed");
 				}
-
-				SyncVia("OnFailed");
 			}
 		}// end of OnRequestFinished
 	}

@@ -6,6 +6,27 @@ namespace flowgraph.nodes.saga.cloud {
 		FlowgraphInput("Sync", CAT.ACTION), FlowgraphOutput("userName", CAT.STRING)]
 	public class RequestUser : Node {
 		public RequestUser() { }
-		public void Sync() { SyncVia("OnFailed"); }
+		public void Sync() { start(); }
+
+		public override void start() {
+			base.start();
+			Saga.App42Web.RequestUser.New(getInputString("userName"), OnRequestFinished);
+		}
+
+		private void OnRequestFinished(SagaRequest request) {
+			if(isRunning) {
+				end();
+
+				if(request.status != SagaRequest.Status.SUCCESS) {
+					SyncVia("OnFailed");
+					return;
+				}
+
+				Saga.App42Web.RequestUser.User user = ((Saga.App42Web.RequestUser)request).Result;
+				setValue("userId", user.userId);
+				setValue("userName", user.userName);
+				SyncVia("OnFinished");
+			}
+		}
 	}
 }

@@ -12,6 +12,8 @@ namespace flowgraph.nodes.saga.cloud {
 
 		public override void start() {
 			base.start();
+			Saga.App42Web.RequestWave.New(getInputString("playerId"), getInputString("questId"), getInputString("encounterId"),
+				System.Convert.ToInt32(getInputValue("floorIndex", 0)), System.Convert.ToInt32(getInputValue("waveIndex", 0)), OnRequestFinished);
 		}
 
 		private void OnRequestFinished(SagaRequest request) {
@@ -23,6 +25,10 @@ namespace flowgraph.nodes.saga.cloud {
 					return;
 				}
 
+				WaveInfo wave = ((Saga.App42Web.RequestWave)request).Result;
+				setValue("monsters", wave.Monsters);
+				setValue("isBoss", wave.IsBoss);
+				setValue("isLast", wave.IsLast);
 				SyncVia("OnFinished");
 			}
 		}// end of OnRequestFinished

@@ -20,6 +20,8 @@ namespace flowgraph.nodes.saga.scene
 				}else {
 					SceneManager.sharedManager.changeScene(value);
 				}
+			} else {
+				SyncVia("OnSceneNotFound");
 			}
 		}
 	}
