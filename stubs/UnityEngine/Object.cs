@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (UnityEngine.Object): plain behaviour so the game's scripts run on .NET; not Unity's code.
-// Destroy acts at once (with a delay: at the end of the frame the delay expires in); Instantiate copies a hierarchy.
+// Destroy acts at the end of the frame (with a delay: of the frame the delay expires in); Instantiate copies a hierarchy.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -63,19 +63,15 @@ namespace UnityEngine
 			{
 				return;
 			}
-			if (t > 0f)
-			{
-				Engine.DestroyLater(obj, t);
-			}
-			else
-			{
-				DestroyNow(obj);
-			}
+			Engine.DestroyLater(obj, t);
 		}
 
 		public static void DestroyImmediate(Object obj)
 		{
-			Destroy(obj, 0f);
+			if (obj != null)
+			{
+				DestroyNow(obj);
+			}
 		}
 
 		public static void DontDestroyOnLoad(Object target)

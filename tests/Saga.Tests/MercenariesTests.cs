@@ -85,6 +85,7 @@ namespace Saga.Tests
 			Assert.Equal(string.Empty, scene.lb_timer.text);
 
 			World.Click(Tab(3));
+			Engine.Tick(0f);
 			Assert.Equal(1, scene.scrollView.content.childCount);
 			Assert.Equal("90", Row(0).unitPrice.text);
 			Assert.True(Tab(3).Highlighted);
@@ -106,6 +107,7 @@ namespace Saga.Tests
 			Assert.Contains(PlayerData.PlayerUnits.units, u => u.UnitID == "m1");
 			Assert.True(SceneAdventures.self.CharAnim.panel.activeSelf);
 			World.Click(SceneAdventures.self.CharAnim.bt_dismiss);
+			Engine.Tick(0f);
 			Assert.Equal(1, scene.scrollView.content.childCount);
 
 			Click(Row(0), MercenariesUIItemButton.Action.UnitInfo);

@@ -154,6 +154,7 @@ namespace Saga.Tests
 			text.setValue("12.5x");
 			Assert.Same(first, t.GetChild(0));
 			text.setValue(7);
+			Engine.Tick(0f);
 			Assert.Equal(1, t.childCount);
 			Assert.Same(text.sprites[7], t.GetChild(0).GetComponent<Image>().sprite);
 		}

@@ -47,63 +47,54 @@ namespace Saga.Tests
 		[Fact]
 		public void DropDownListUnfoldsPicksAndFolds()
 		{
-			float coef = R.pixelToUnitCoef;
-			R.pixelToUnitCoef = 0.01f;
-			try
-			{
-				GameObject cam = new GameObject("camera");
-				cam.SetActive(false);
-				cam.AddComponent<Camera>();
-				GameObject list = new GameObject("list");
-				list.transform.parent = cam.transform;
-				list.AddComponent<BoxCollider2D>();
-				AEDropDownList dd = list.AddComponent<AEDropDownList>();
-				dd.background = list.AddComponent<tk2dSlicedSprite>();
-				GameObject item = new GameObject("item");
-				item.transform.parent = list.transform;
-				dd.itemSample = item.AddComponent<TextMeshPro>();
-				dd.size_pixels = new Vector2(200, 40);
-				dd.margins_pixels = new Vector2(10, 5);
-				List<int> changes = new List<int>();
-				dd.del_OnSelectedIndexChanged = i => changes.Add(i);
-				cam.SetActive(true);
-				dd.SetItems(new[] { "a", "b", "c" });
-				Assert.Equal("a", dd.itemSample.text);
+			GameObject cam = new GameObject("camera");
+			cam.SetActive(false);
+			cam.AddComponent<Camera>();
+			GameObject list = new GameObject("list");
+			list.transform.parent = cam.transform;
+			list.AddComponent<BoxCollider2D>();
+			AEDropDownList dd = list.AddComponent<AEDropDownList>();
+			dd.background = list.AddComponent<tk2dSlicedSprite>();
+			GameObject item = new GameObject("item");
+			item.transform.parent = list.transform;
+			dd.itemSample = item.AddComponent<TextMeshPro>();
+			dd.size_pixels = new Vector2(200, 40);
+			dd.margins_pixels = new Vector2(10, 5);
+			List<int> changes = new List<int>();
+			dd.del_OnSelectedIndexChanged = i => changes.Add(i);
+			cam.SetActive(true);
+			dd.SetItems(new[] { "a", "b", "c" });
+			Assert.Equal("a", dd.itemSample.text);
 
-				Click(512, 368.6f);
-				Assert.Equal(3, list.transform.childCount);
-				Assert.Equal("c", list.transform.GetChild(2).GetComponent<TextMeshPro>().text);
-				Assert.True(list.transform.GetChild(2).GetComponent<Renderer>().enabled);
+			Click(512, 368.6f);
+			Assert.Equal(3, list.transform.childCount);
+			Assert.Equal("c", list.transform.GetChild(2).GetComponent<TextMeshPro>().text);
+			Assert.True(list.transform.GetChild(2).GetComponent<Renderer>().enabled);
 
-				Click(512, 326.4f);
-				Assert.Equal(new[] { 2 }, changes);
-				Assert.Equal(2, dd.SelectedIndex);
-				Assert.Equal("c", dd.SelectedValue);
-				Assert.Equal(1, list.transform.childCount);
-				Assert.Equal("c", dd.itemSample.text);
+			Click(512, 326.4f);
+			Assert.Equal(new[] { 2 }, changes);
+			Assert.Equal(2, dd.SelectedIndex);
+			Assert.Equal("c", dd.SelectedValue);
+			Assert.Equal(1, list.transform.childCount);
+			Assert.Equal("c", dd.itemSample.text);
 
-				// A press outside folds it again and keeps the choice.
-				Click(512, 368.6f);
-				Click(10, 10);
-				Assert.Equal(1, list.transform.childCount);
-				Assert.Equal(2, dd.SelectedIndex);
+			// A press outside folds it again and keeps the choice.
+			Click(512, 368.6f);
+			Click(10, 10);
+			Assert.Equal(1, list.transform.childCount);
+			Assert.Equal(2, dd.SelectedIndex);
 
-				tk2dUIManager.Instance.InputEnabled = false;
-				Click(512, 368.6f);
-				Assert.Equal(1, list.transform.childCount);
-				tk2dUIManager.Instance.InputEnabled = true;
+			tk2dUIManager.Instance.InputEnabled = false;
+			Click(512, 368.6f);
+			Assert.Equal(1, list.transform.childCount);
+			tk2dUIManager.Instance.InputEnabled = true;
 
-				dd.localized = true;
-				dd.SetItems(new[] { "iap_lb_title", "nothing_here" }, 0);
-				Assert.Equal("Purchase", dd.itemSample.text);
-				dd.SelectedIndex = 1;
-				Assert.Equal(new[] { 2, 1 }, changes);
-				Assert.Null(dd.itemSample.text);
-			}
-			finally
-			{
-				R.pixelToUnitCoef = coef;
-			}
+			dd.localized = true;
+			dd.SetItems(new[] { "iap_lb_title", "nothing_here" }, 0);
+			Assert.Equal("Purchase", dd.itemSample.text);
+			dd.SelectedIndex = 1;
+			Assert.Equal(new[] { 2, 1 }, changes);
+			Assert.Null(dd.itemSample.text);
 		}
 
 		[Fact]
@@ -193,6 +184,11 @@ namespace Saga.Tests
 			screen.Hide();
 			Tick(10);
 			Assert.False(screen.gameObject.activeSelf);
+
+			GameObject copy = Object.Instantiate(prefab);
+			Tick(1);
+			Assert.True(copy == null);
+			Assert.Same(screen, AELoadingScreenFull.Instance);
 		}
 
 		[Fact]
@@ -218,6 +214,7 @@ namespace Saga.Tests
 			Assert.Equal("Getting the store items...", view.Text);
 			Assert.Null(AELocalizedTextView.GetByStringID("iap_lb_title"));
 			Object.Destroy(go);
+			Engine.Tick(0f);
 			Assert.Null(AELocalizedTextView.GetByStringID("iap_lb_desc_get"));
 		}
 

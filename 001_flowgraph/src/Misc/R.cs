@@ -1,7 +1,8 @@
 public static class R
 {
 	public static BattleResult lastBattleResult { get; set; }
-	public static float pixelToUnitCoef { get; set; }
+	// World units per pixel: sprites are imported at 100 pixels per unit.
+	public static float pixelToUnitCoef = 0.01f;
 	public static long timeMilisSinceEnterLoginScene { get; set; }
 	public static StoreID GetStoreID { get; set; }
 	public static bool HasInternet { get { return InternetChecker.InternetAvaible; } }

@@ -32,13 +32,22 @@ public static class PlayerData
 		set { statusBarInfo = value; }
 	}
 
-	// Asks for the rewarded video timers (mode 73, DBOutput.RewardingVideoTimers) with the next request; the server counts the video just watched.
+	// Asks for the rewarded video timers with the next request.
 	public static void AppendRequestRewardVideoTimers()
 	{
-		UnifiedRequest.Instance.AppendRequest((RequestMode)73);
+		UnifiedRequest.Instance.AppendRequest(RequestMode.RewardingVideoCheckTimer);
 	}
 
-	public static int HighestUnitLevel() { return default; }
+	public static int HighestUnitLevel()
+	{
+		int highest = 1;
+		foreach (UnitInfo unit in PlayerUnits.units)
+		{
+			highest = System.Math.Max(highest, unit.Level);
+		}
+		return highest;
+	}
+
 	// Forgets the data of the previous player: it is requested again for the one that goes to the map.
 	public static void Init()
 	{

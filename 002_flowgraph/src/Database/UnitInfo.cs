@@ -13,4 +13,7 @@ public class UnitInfo : DbBase
 
 	[Db("tier")]
 	public Tier Tier { get; set; }
+
+	[Db("lvl")]
+	public int Level { get; set; }
 }

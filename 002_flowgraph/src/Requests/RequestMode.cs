@@ -15,6 +15,7 @@ namespace ALTEVEL
 		Balance = 45,
 		Login = 58,
 		BindPlayerToGoogleAccount = 59,
-		UserPrefsSync = 60
+		UserPrefsSync = 60,
+		RewardingVideoCheckTimer = 73
 	}
 }
