@@ -29,6 +29,24 @@ namespace Saga.Tests
 		}
 	}
 
+	// Builds graphs in code as a host does.
+	public static class GraphBuilder
+	{
+		public static Probe After(this Graph graph, Node node, string output, string input = "Sync")
+		{
+			Probe probe = graph.addNode(new Probe());
+			graph.connect(node, output, probe, input);
+			return probe;
+		}
+
+		public static T Started<T>(this Graph graph, T node) where T : Node
+		{
+			graph.addNode(node);
+			graph.connect(graph.addNode(new Start()), "Sync", node, "Sync");
+			return node;
+		}
+	}
+
 	public class FlowgraphTests
 	{
 		Graph graph = new Graph();
@@ -38,29 +56,15 @@ namespace Saga.Tests
 			Engine.Reset();
 		}
 
-		Probe After(Node node, string output, string input = "Sync")
-		{
-			Probe probe = graph.addNode(new Probe());
-			graph.connect(node, output, probe, input);
-			return probe;
-		}
-
-		T Started<T>(T node) where T : Node
-		{
-			graph.addNode(node);
-			graph.connect(graph.addNode(new Start()), "Sync", node, "Sync");
-			return node;
-		}
-
 		[Fact]
 		public void GraphRunsFromItsStartAndPassesDataAlongConnections()
 		{
-			Format format = Started(new Format { format = "{0} has {1}" });
+			Format format = graph.Started(new Format { format = "{0} has {1}" });
 			StringMy name = graph.addNode(new StringMy { value = "hero" });
 			Number hp = graph.addNode(new Number { value = 7 });
 			graph.connect(name, "Value", format, "0");
 			graph.connect(hp, "Value", format, "1");
-			Probe probe = After(format, "Sync");
+			Probe probe = graph.After(format, "Sync");
 			graph.connect(format, "Value", probe, "In");
 			graph.addNode(new Start { SyncName = "Other" });
 
@@ -78,8 +82,8 @@ namespace Saga.Tests
 			Delay wait = child.addNode(new Delay { Time = 1f });
 			child.connect(child.addNode(new Start()), "Sync", wait, "Sync");
 			child.connect(wait, "Sync", child.addNode(new End()), "Sync");
-			Execute execute = Started(new Execute { childGraph = child });
-			Probe probe = After(execute, "Sync");
+			Execute execute = graph.Started(new Execute { childGraph = child });
+			Probe probe = graph.After(execute, "Sync");
 
 			graph.startGraph("Sync");
 			graph.update(0.5f);
@@ -96,8 +100,8 @@ namespace Saga.Tests
 		{
 			Graph child = new Graph("child");
 			child.connect(child.addNode(new Start()), "Sync", child.addNode(new End { SyncNode = false }), "Sync");
-			Execute execute = Started(new Execute { childGraph = child });
-			Probe probe = After(execute, "Sync");
+			Execute execute = graph.Started(new Execute { childGraph = child });
+			Probe probe = graph.After(execute, "Sync");
 			graph.startGraph("Sync");
 			Assert.Empty(probe.seen);
 			Assert.False(execute.isRunning);
@@ -116,9 +120,9 @@ namespace Saga.Tests
 		[Fact]
 		public void RestartStartsAgainAndStopEndsItsNode()
 		{
-			Signal signal = Started(new Signal { Time = 1f });
+			Signal signal = graph.Started(new Signal { Time = 1f });
 			Stop stop = graph.addNode(new Stop { nodeToGo = signal });
-			Probe afterStop = After(stop, "Sync");
+			Probe afterStop = graph.After(stop, "Sync");
 			Restart restart = graph.addNode(new Restart());
 			graph.startGraph("Sync");
 
@@ -133,10 +137,10 @@ namespace Saga.Tests
 		[Fact]
 		public void DelayAndSignalWaitTheirTime()
 		{
-			Delay delay = Started(new Delay { Time = 1f });
-			Probe delayed = After(delay, "Sync");
-			Signal signal = Started(new Signal { Time = 0.5f });
-			Probe signals = After(signal, "Sync");
+			Delay delay = graph.Started(new Delay { Time = 1f });
+			Probe delayed = graph.After(delay, "Sync");
+			Signal signal = graph.Started(new Signal { Time = 0.5f });
+			Probe signals = graph.After(signal, "Sync");
 			graph.startGraph("Sync");
 
 			graph.update(0.9f);
@@ -155,8 +159,8 @@ namespace Saga.Tests
 		[Fact]
 		public void SequenceSignalsItsOutputsOneAFrame()
 		{
-			Sequence sequence = Started(new Sequence());
-			Probe[] outputs = { After(sequence, "Sync1"), After(sequence, "Sync2"), After(sequence, "Sync3"), After(sequence, "Sync4") };
+			Sequence sequence = graph.Started(new Sequence());
+			Probe[] outputs = { graph.After(sequence, "Sync1"), graph.After(sequence, "Sync2"), graph.After(sequence, "Sync3"), graph.After(sequence, "Sync4") };
 			graph.startGraph("Sync");
 
 			for (int frame = 0; frame < 4; frame++)
@@ -173,11 +177,11 @@ namespace Saga.Tests
 		public void ForeachGivesOneItemAFrameAndFinishesAtOnceWithoutItems()
 		{
 			Data items = graph.addNode(new Data { value = new List<string> { "a", "b" } });
-			Foreach loop = Started(new Foreach());
+			Foreach loop = graph.Started(new Foreach());
 			graph.connect(items, "Value", loop, "Array");
-			Probe step = After(loop, "OnStep");
+			Probe step = graph.After(loop, "OnStep");
 			graph.connect(loop, "Item", step, "In");
-			Probe finished = After(loop, "OnFinished");
+			Probe finished = graph.After(loop, "OnFinished");
 			graph.startGraph("Sync");
 
 			graph.update(0.1f);
@@ -196,11 +200,11 @@ namespace Saga.Tests
 		public void WhileGivesTheNextItemOnIncrement()
 		{
 			Data items = graph.addNode(new Data { value = new[] { 4, 5 } });
-			While loop = Started(new While());
+			While loop = graph.Started(new While());
 			graph.connect(items, "Value", loop, "Array");
-			Probe step = After(loop, "OnStep");
+			Probe step = graph.After(loop, "OnStep");
 			graph.connect(loop, "Index", step, "In");
-			Probe finished = After(loop, "OnFinished");
+			Probe finished = graph.After(loop, "OnFinished");
 			graph.startGraph("Sync");
 
 			Assert.Equal(new object[] { 0 }, step.seen);
@@ -218,7 +222,7 @@ namespace Saga.Tests
 			StringMy item = graph.addNode(new StringMy { value = "first" });
 			flowgraph.nodes.common.Queue queue = graph.addNode(new flowgraph.nodes.common.Queue());
 			graph.connect(item, "Value", queue, "Item");
-			Probe handed = After(queue, "Sync");
+			Probe handed = graph.After(queue, "Sync");
 			graph.connect(queue, "Item", handed, "In");
 
 			queue.SyncFrom("Sync");
@@ -260,7 +264,7 @@ namespace Saga.Tests
 		public void ToStringConsoleLogAndValueNodesPassTheirValues()
 		{
 			Vector3My vector = graph.addNode(new Vector3My { value = new Vector3(1f, 2f, 3f) });
-			flowgraph.nodes.common.ToString text = Started(new flowgraph.nodes.common.ToString());
+			flowgraph.nodes.common.ToString text = graph.Started(new flowgraph.nodes.common.ToString());
 			graph.connect(vector, "Y", text, "data");
 			ConsoleLog log = graph.addNode(new ConsoleLog());
 			graph.connect(text, "Sync", log, "Sync");
@@ -292,8 +296,8 @@ namespace Saga.Tests
 		public void KeyboardSignalsItsKeyWhileTheGraphRuns()
 		{
 			Keyboard keyboard = graph.addNode(new Keyboard { Key = KeyCode.Space });
-			Probe down = After(keyboard, "OnKeyDown");
-			Probe up = After(keyboard, "OnKeyUp");
+			Probe down = graph.After(keyboard, "OnKeyDown");
+			Probe up = graph.After(keyboard, "OnKeyUp");
 			graph.startGraph("Sync");
 
 			Input.SetKey(KeyCode.Space, true);
@@ -311,7 +315,7 @@ namespace Saga.Tests
 		{
 			GameObject door = new GameObject("door") { tag = "Door" };
 			FindObjectWithName byName = graph.addNode(new FindObjectWithName { Name = "door" });
-			Probe found = After(byName, "On Found");
+			Probe found = graph.After(byName, "On Found");
 			SetActive hide = graph.addNode(new SetActive { Active = false });
 			graph.connect(byName, "On Found", hide, "Sync");
 			graph.connect(byName, "Object", hide, "Object");
@@ -320,7 +324,7 @@ namespace Saga.Tests
 			Assert.Single(found.seen);
 
 			FindObjectWithName missing = graph.addNode(new FindObjectWithName { Name = "window" });
-			Probe notFound = After(missing, "On not Found");
+			Probe notFound = graph.After(missing, "On not Found");
 			missing.SyncFrom("Sync");
 			Assert.Single(notFound.seen);
 
@@ -339,7 +343,7 @@ namespace Saga.Tests
 			StringMy prefab = graph.addNode(new StringMy { value = "Chest" });
 			SpawnObject spawn = graph.addNode(new SpawnObject());
 			graph.connect(prefab, "Value", spawn, "Prefab");
-			Probe spawned = After(spawn, "OnSpawned");
+			Probe spawned = graph.After(spawn, "OnSpawned");
 			spawn.SyncFrom("Sync");
 			GameObject copy = spawn.getValue("Object") as GameObject;
 			Assert.Single(spawned.seen);
@@ -353,9 +357,9 @@ namespace Saga.Tests
 			GameObject sprite = new GameObject("sprite");
 			SpriteRenderer renderer = sprite.AddComponent<SpriteRenderer>();
 			Data target = graph.addNode(new Data { value = sprite });
-			Fade fade = Started(new Fade { startColor = Color.white, endColor = new Color(1f, 1f, 1f, 0f), Time = 1f });
+			Fade fade = graph.Started(new Fade { startColor = Color.white, endColor = new Color(1f, 1f, 1f, 0f), Time = 1f });
 			graph.connect(target, "Value", fade, "SpriteRenderer");
-			Probe faded = After(fade, "OnFinished");
+			Probe faded = graph.After(fade, "OnFinished");
 			graph.startGraph("Sync");
 			graph.update(0.5f);
 			Assert.Equal(0.5f, renderer.color.a, 3);

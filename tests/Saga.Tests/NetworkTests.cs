@@ -41,20 +41,6 @@ namespace Saga.Tests
 			File.WriteAllText(Path.Combine(folder, function + ".json"), json);
 		}
 
-		Probe After(Node node, string output)
-		{
-			Probe probe = graph.addNode(new Probe());
-			graph.connect(node, output, probe, "Sync");
-			return probe;
-		}
-
-		T Started<T>(T node) where T : Node
-		{
-			graph.addNode(node);
-			graph.connect(graph.addNode(new Start()), "Sync", node, "Sync");
-			return node;
-		}
-
 		[Fact]
 		public void App42HandlerAnswersOnTheMainThread()
 		{
@@ -213,12 +199,12 @@ namespace Saga.Tests
 		public void RunCodeSignalsSuccessWithTheAnswerOrFailure()
 		{
 			Answer("hello", "{\"greeting\":\"hi\"}");
-			RunCode ok = Started(new RunCode { Function = "hello" });
+			RunCode ok = graph.Started(new RunCode { Function = "hello" });
 			graph.connect(graph.addNode(new StringMy { value = "{\"who\":\"me\"}" }), "Value", ok, "json");
-			Probe okDone = After(ok, "OnSuccess");
-			Probe okFailed = After(ok, "OnFailed");
-			RunCode bad = Started(new RunCode { Function = "nothing" });
-			Probe badFailed = After(bad, "OnFailed");
+			Probe okDone = graph.After(ok, "OnSuccess");
+			Probe okFailed = graph.After(ok, "OnFailed");
+			RunCode bad = graph.Started(new RunCode { Function = "nothing" });
+			Probe badFailed = graph.After(bad, "OnFailed");
 
 			graph.startGraph("Sync");
 			Assert.Single(okDone.seen);
@@ -232,7 +218,7 @@ namespace Saga.Tests
 		public void RunCodeFailsWhenNoAnswerComesInTime()
 		{
 			RunCode node = graph.addNode(new RunCode { Function = "slow", ConnectionTimeout = 2f });
-			Probe failed = After(node, "OnFailed");
+			Probe failed = graph.After(node, "OnFailed");
 			graph.startGraph("Sync");
 			node.start();
 			graph.update(1.5f);
@@ -248,8 +234,8 @@ namespace Saga.Tests
 		public void WaitForInternetSignalsOnceOnline()
 		{
 			Application.internetReachability = NetworkReachability.NotReachable;
-			WaitForInternet wait = Started(new WaitForInternet());
-			Probe online = After(wait, "OnHaveInternet");
+			WaitForInternet wait = graph.Started(new WaitForInternet());
+			Probe online = graph.After(wait, "OnHaveInternet");
 			graph.startGraph("Sync");
 			graph.update(1f);
 			Assert.Empty(online.seen);
