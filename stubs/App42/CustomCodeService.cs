@@ -17,13 +17,7 @@ namespace com.shephertz.app42.paas.sdk.csharp.customcode
 
 		public CustomCodeService(string apiKey, string secretKey)
 		{
-			ApiKey = apiKey;
-			SecretKey = secretKey;
 		}
-
-		public string ApiKey { get; private set; }
-
-		public string SecretKey { get; private set; }
 
 		// Folder of answer files; when null the environment variable APP42_STANDIN names it.
 		public static string StandInFolder { get; set; }

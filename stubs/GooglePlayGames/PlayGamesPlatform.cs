@@ -5,9 +5,6 @@ namespace GooglePlayGames
 	{
 		static readonly PlayGamesPlatform instance = new PlayGamesPlatform();
 
-		// True once SignOut was called (for the host to read).
-		public bool SignedOut { get; private set; }
-
 		public static PlayGamesPlatform Activate()
 		{
 			return instance;
@@ -15,7 +12,6 @@ namespace GooglePlayGames
 
 		public void SignOut()
 		{
-			SignedOut = true;
 		}
 	}
 }

@@ -2,16 +2,12 @@
 // (billing not supported, purchases fail, no inventory) through OpenIABEventManager's events,
 // raised synchronously. Only a test's own call may make it report otherwise, by setting the
 // Test_ hooks below.
-using System.Collections.Generic;
-
 namespace OnePF
 {
 	public static class OpenIAB
 	{
 		// Error code that purchaseFailedEvent reports when there is nothing to buy with.
 		public const int BillingUnavailable = 3;
-
-		private static readonly Dictionary<string, string> skuMap = new Dictionary<string, string>();
 
 		// Test hook: when true, init raises billingSupportedEvent.
 		public static bool Test_BillingSupported { get; set; }
@@ -23,30 +19,16 @@ namespace OnePF
 		// Test hook: when set, queryInventory / restoreTransactions / consumeProduct succeed on it.
 		public static Inventory Test_Inventory { get; set; }
 
-		public static Options LastOptions { get; private set; }
-		public static bool DebugLogging { get; private set; }
-		public static bool SamsungForcedMode { get; private set; }
-		public static int SamsungIapMode { get; private set; }
-		public static bool Bound { get; private set; }
-
-		// Puts the hooks and the recorded state back to their defaults.
+		// Puts the hooks back to their defaults.
 		public static void Test_Reset()
 		{
 			Test_BillingSupported = false;
 			Test_NextPurchase = null;
 			Test_Inventory = null;
-			LastOptions = null;
-			DebugLogging = false;
-			SamsungForcedMode = false;
-			SamsungIapMode = 0;
-			Bound = false;
-			skuMap.Clear();
 		}
 
 		public static void init(Options options)
 		{
-			LastOptions = options;
-			Bound = true;
 			if (Test_BillingSupported)
 			{
 				OpenIABEventManager.RaiseBillingSupported();
@@ -59,34 +41,22 @@ namespace OnePF
 
 		public static void unbindService()
 		{
-			Bound = false;
 		}
 
 		public static void enableDebugLogging(bool enabled)
 		{
-			DebugLogging = enabled;
 		}
 
 		public static void samsungForcedMode(bool forced)
 		{
-			SamsungForcedMode = forced;
 		}
 
 		public static void samsungIapMode(int mode)
 		{
-			SamsungIapMode = mode;
 		}
 
 		public static void mapSku(string sku, string storeName, string storeSku)
 		{
-			skuMap[storeName + "\n" + sku] = storeSku;
-		}
-
-		// The store's sku mapped for a game sku (the sku itself when unmapped).
-		public static string GetStoreSku(string storeName, string sku)
-		{
-			string s;
-			return skuMap.TryGetValue(storeName + "\n" + sku, out s) ? s : sku;
 		}
 
 		public static void purchaseProduct(string sku, string developerPayload)

@@ -82,7 +82,6 @@ namespace SimpleJSON
 				}
 				return (int)v;
 			}
-			set { SetNumber(value.ToString(CultureInfo.InvariantCulture)); }
 		}
 
 		public virtual long AsLong
@@ -102,7 +101,6 @@ namespace SimpleJSON
 				}
 				return 0;
 			}
-			set { SetNumber(value.ToString(CultureInfo.InvariantCulture)); }
 		}
 
 		public virtual double AsDouble
@@ -116,13 +114,11 @@ namespace SimpleJSON
 				}
 				return 0.0;
 			}
-			set { SetNumber(value.ToString("R", CultureInfo.InvariantCulture)); }
 		}
 
 		public virtual float AsFloat
 		{
 			get { return (float)AsDouble; }
-			set { SetNumber(value.ToString("R", CultureInfo.InvariantCulture)); }
 		}
 
 		// "true"/"false" (any case), else a number other than 0
@@ -143,7 +139,6 @@ namespace SimpleJSON
 				}
 				return false;
 			}
-			set { SetBool(value); }
 		}
 
 		internal virtual void SetNumber(string text)

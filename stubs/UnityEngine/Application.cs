@@ -80,16 +80,6 @@ namespace UnityEngine
 			values[key] = value;
 		}
 
-		public static float GetFloat(string key, float defaultValue = 0f)
-		{
-			return values.TryGetValue(key, out object v) && v is float f ? f : defaultValue;
-		}
-
-		public static void SetFloat(string key, float value)
-		{
-			values[key] = value;
-		}
-
 		public static string GetString(string key, string defaultValue = "")
 		{
 			return values.TryGetValue(key, out object v) && v is string s ? s : defaultValue;

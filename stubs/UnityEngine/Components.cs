@@ -165,16 +165,6 @@ namespace UnityEngine
 			Engine.StopCoroutines(c => c.owner == this && c.method == methodName);
 		}
 
-		public void StopCoroutine(IEnumerator routine)
-		{
-			Engine.StopCoroutines(c => c.owner == this && c.routine == routine);
-		}
-
-		public void StopCoroutine(Coroutine routine)
-		{
-			Engine.StopCoroutines(c => c == routine);
-		}
-
 		public void StopAllCoroutines()
 		{
 			Engine.StopCoroutines(c => c.owner == this);

@@ -53,7 +53,7 @@ namespace UnityEngine
 		// Called by Application.LoadLevel with the level's name (at the end of the frame when asked during a tick).
 		public static Action<string> SceneLoader;
 
-		// One frame: Start, FixedUpdate, Update, Invokes and coroutines, LateUpdate, end-of-frame coroutines, delayed destruction, level load.
+		// One frame: Start, FixedUpdate, Update, Invokes and coroutines, end-of-frame coroutines, delayed destruction, level load.
 		public static void Tick(float dt)
 		{
 			Time.Advance(dt);
@@ -80,7 +80,6 @@ namespace UnityEngine
 					}
 				}
 				RunCoroutines(false);
-				SendAll(all, "LateUpdate");
 				inEndOfFrame = true;
 				RunCoroutines(true);
 				foreach ((Object obj, double time) d in doomed.ToArray())
@@ -211,13 +210,6 @@ namespace UnityEngine
 			TouchScreenKeyboard.Opened = null;
 			Application.Reset();
 			Time.Reset();
-		}
-
-		// A prefab: an object outside the scene (never awake, updated or found, kept on level loads); Instantiate makes live copies.
-		// Objects parented to it before their components are added stay asleep too.
-		public static GameObject CreatePrefab(string name)
-		{
-			return new GameObject(name) { asset = true, keepOnLoad = true };
 		}
 
 		// Destroys the root objects not kept with DontDestroyOnLoad (for a host's scene loader).

@@ -9,12 +9,7 @@ namespace UnityEngine
 		internal static readonly List<GameObject> all = new List<GameObject>();
 		internal readonly List<Component> components = new List<Component>();
 		internal bool keepOnLoad;
-		internal bool asset;
 		bool active = true;
-
-		public GameObject() : this("New Game Object")
-		{
-		}
 
 		public GameObject(string name) : this(name, false)
 		{
@@ -42,7 +37,7 @@ namespace UnityEngine
 			get
 			{
 				Transform parent = transform.parentTransform;
-				return active && !asset && (parent is null || parent.gameObject.activeInHierarchy);
+				return active && (parent is null || parent.gameObject.activeInHierarchy);
 			}
 		}
 

@@ -12,11 +12,6 @@ namespace UnityEngine
 		public static float fixedDeltaTime { get; private set; } = 0.02f;
 		public static int frameCount { get; private set; }
 
-		public static float time
-		{
-			get { return (float)now; }
-		}
-
 		public static float realtimeSinceStartup
 		{
 			get { return (float)sinceStartup; }

@@ -104,7 +104,8 @@ namespace Saga.Tests
 			Frames();
 
 			Assert.Equal(new[] { "Sync", "OnFinished", "OnFinished", "OnFinished", "OnFinished" }, fired);
-			Assert.Equal(new[] { "1", "p2" }, new string[] { CustomCodeService.LastRequest("requestWave")["wave"], CustomCodeService.LastRequest("requestPvPBattle")["tpid"] });
+			Assert.Equal(new[] { "1", "p2", "p1", "u1", "bob" }, new string[] { CustomCodeService.LastRequest("requestWave")["wave"], CustomCodeService.LastRequest("requestPvPBattle")["tpid"],
+				CustomCodeService.LastRequest("requestPvABattle")["pid"], CustomCodeService.LastRequest("requestPlayerInfoByUserId")["uid"], CustomCodeService.LastRequest("requestUser")["uname"] });
 			Assert.Equal(new object[] { true, true }, new[] { wave.getValue("isBoss"), wave.getValue("isLast") });
 			Assert.Equal(new[] { "dragon" }, Ids(controller.AllSlots.WithRelation(Relation.ENEMY)));
 			Assert.Equal(2, Slot("dragon").ActiveSkill.Cooldown);

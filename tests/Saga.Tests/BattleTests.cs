@@ -45,6 +45,8 @@ namespace Saga.Tests
 			panel.wonScreen = new GameObject("won");
 			panel.lostScreen = new GameObject("lost");
 			panel.pauseScreen = new GameObject("pause");
+			panel.bt_close = new GameObject("close").AddComponent<tk2dUIItem>();
+			panel.bt_restart = new GameObject("restart").AddComponent<tk2dUIItem>();
 		}
 
 		protected static SkillInfo Skill(SkillEffects effect, ActionConditionTrigger condition = ActionConditionTrigger.ON_HEALTH, float value = 0f)
@@ -178,16 +180,23 @@ namespace Saga.Tests
 		public void PvPAndPvABattlesPlaceBothSides()
 		{
 			BattleInfo info = Info();
+			info.mode = BattleMode.PVP;
 			info.EnemyUnits = new UnitInfoList { new UnitInfo { UnitID = "rival" } };
+			Run(Feed(new GetBattleMode(), "battleInfo", info), "OnPVE", "OnPVA", "OnPVP");
 			InitPvPBattle pvp = Run(Feed(new InitPvPBattle(), "battleInfo", info), "Sync");
 
 			Assert.Equal(new[] { "rival" }, Side(Relation.ENEMY));
 			Assert.Same(info.EnemyUnits, pvp.getValue("enemyUnits"));
 			Assert.Equal(Relation.ENEMY, controller.Turn);
 
-			Run(Feed(new InitPvABattle(), "battleInfo", info), "Sync");
-			Assert.Equal(new[] { "Sync", "Sync" }, fired);
-			Assert.Equal(new[] { "knight", "mage", "rival" }, Ids(controller.AllSlots));
+			BattleInfo arena = Info();
+			arena.mode = BattleMode.PVA;
+			arena.PlayerUnits = new UnitInfoList { new UnitInfo { UnitID = "paladin" } };
+			arena.EnemyUnits = new UnitInfoList { new UnitInfo { UnitID = "ghost" } };
+			Run(Feed(new GetBattleMode(), "battleInfo", arena), "OnPVE", "OnPVA", "OnPVP");
+			Run(Feed(new InitPvABattle(), "battleInfo", arena), "Sync");
+			Assert.Equal(new[] { "OnPVP", "Sync", "OnPVA", "Sync" }, fired);
+			Assert.Equal(new[] { "paladin", "ghost" }, Ids(controller.AllSlots));
 		}
 
 		[Fact]
@@ -369,14 +378,14 @@ namespace Saga.Tests
 
 			Run(new ShowBattleWon(), "OnClose");
 			Assert.True(panel.wonScreen.activeSelf);
-			panel.close();
+			panel.bt_close.SimulateClick();
 			ShowBattleLost lost = Run(new ShowBattleLost(), "OnOk", "OnRestart");
-			panel.restart();
+			panel.bt_restart.SimulateClick();
 			Again(lost);
-			panel.close();
+			panel.bt_close.SimulateClick();
 			Run(new ShowBattlePause(), "OnClose");
 			Assert.True(panel.pauseScreen.activeSelf);
-			panel.close();
+			panel.bt_close.SimulateClick();
 
 			Assert.Equal(new[] { "OnFinished", "OnClose", "OnRestart", "OnOk", "OnClose" }, fired);
 			Assert.False(panel.lostScreen.activeSelf);

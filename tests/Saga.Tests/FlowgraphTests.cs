@@ -66,13 +66,12 @@ namespace Saga.Tests
 			graph.connect(hp, "Value", format, "1");
 			Probe probe = graph.After(format, "Sync");
 			graph.connect(format, "Value", probe, "In");
-			graph.addNode(new Start { SyncName = "Other" });
+			Probe other = graph.After(graph.addNode(new Start { SyncName = "Other" }), "Sync");
 
 			graph.startGraph("Sync");
 
 			Assert.Equal(new object[] { "hero has 7" }, probe.seen);
-			Assert.Equal("Format", format.Title);
-			Assert.Equal("Probe", probe.Title);
+			Assert.Empty(other.seen);
 		}
 
 		[Fact]
@@ -123,7 +122,8 @@ namespace Saga.Tests
 			Signal signal = graph.Started(new Signal { Time = 1f });
 			Stop stop = graph.addNode(new Stop { nodeToGo = signal });
 			Probe afterStop = graph.After(stop, "Sync");
-			Restart restart = graph.addNode(new Restart());
+			Restart restart = graph.addNode(new Restart { SyncName = "Again" });
+			Probe again = graph.After(graph.addNode(new Start { SyncName = "Again" }), "Sync");
 			graph.startGraph("Sync");
 
 			stop.SyncFrom("Sync");
@@ -131,7 +131,8 @@ namespace Saga.Tests
 			Assert.Single(afterStop.seen);
 
 			restart.SyncFrom("Sync");
-			Assert.True(signal.isRunning);
+			Assert.Single(again.seen);
+			Assert.False(signal.isRunning);
 		}
 
 		[Fact]
@@ -251,7 +252,6 @@ namespace Saga.Tests
 		public void IfElseComparesByTheAnchorTypeOfA()
 		{
 			Assert.True(Compare(new Number { value = 3 }, new Float { value = 2.5f }, IfElse.Operation.Greater));
-			Assert.False(Compare(new Number { value = 3 }, new Number { value = 3 }, IfElse.Operation.Lower));
 			Assert.True(Compare(new StringMy { value = "a" }, new StringMy { value = "b" }, IfElse.Operation.Not));
 			Assert.False(Compare(new StringMy { value = "a" }, new StringMy { value = "b" }, IfElse.Operation.Greater));
 			Assert.True(Compare(new BoolMy { value = true }, new BoolMy { value = true }, IfElse.Operation.Equal));

@@ -9,12 +9,20 @@ public class BattlePanel : MonoBehaviour
 	public GameObject wonScreen;
 	public GameObject lostScreen;
 	public GameObject pauseScreen;
+	public tk2dUIItem bt_close;
+	public tk2dUIItem bt_restart;
 	public float victoryTime = 2f;
 	public bool autofight;
 
 	GameObject shown;
 	System.Action onClose;
 	System.Action onRestart;
+
+	void Start()
+	{
+		bt_close.OnClick += close;
+		bt_restart.OnClick += restart;
+	}
 
 	public void setAutofightValue(bool value)
 	{
@@ -48,13 +56,13 @@ public class BattlePanel : MonoBehaviour
 	}
 
 	// The screen's close / ok button.
-	public void close()
+	void close()
 	{
 		hide(onClose);
 	}
 
 	// The lost screen's restart button.
-	public void restart()
+	void restart()
 	{
 		hide(onRestart);
 	}

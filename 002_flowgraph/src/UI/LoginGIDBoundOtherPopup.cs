@@ -6,11 +6,20 @@ public class LoginGIDBoundOtherPopup : MonoBehaviour
 {
 	public static LoginGIDBoundOtherPopup self;
 
+	public tk2dUIItem bt_continue;
+	public tk2dUIItem bt_switch;
+
 	voidBool onChoice;
 
 	void Awake()
 	{
 		self = this;
+	}
+
+	void Start()
+	{
+		bt_continue.OnClick += delegate { Choose(true); };
+		bt_switch.OnClick += delegate { Choose(false); };
 	}
 
 	void OnDestroy()
@@ -28,7 +37,7 @@ public class LoginGIDBoundOtherPopup : MonoBehaviour
 	}
 
 	// The popup's buttons: continue with the current player (true) or take the bound one (false).
-	public void Choose(bool continueCurrentGID)
+	void Choose(bool continueCurrentGID)
 	{
 		GetComponent<AEPopup>().Hide();
 		voidBool choice = onChoice;

@@ -11,7 +11,7 @@ namespace flowgraph.nodes.saga.ai
     [FlowgraphOutput(@"OnNotFound", (AnchorType) 2)]
     public class RefineLowHealth : Node
     {
-        public float health = 0.5f;
+        const float LowHealth = 0.5f;
 
         public RefineLowHealth()
         {
@@ -20,7 +20,7 @@ namespace flowgraph.nodes.saga.ai
         public void Sync()
         {
             BattleSlots characters = getInputValue("characters", null) as BattleSlots ?? new BattleSlots();
-            characters = characters.Where(c => c.statsRel.HP < health);
+            characters = characters.Where(c => c.statsRel.HP < LowHealth);
             setValue("characters", characters);
             SyncVia(characters.Count > 0 ? "OnFound" : "OnNotFound");
         }
