@@ -54,13 +54,13 @@ namespace Saga.Tests
 			return new SkillInfo { Action = new SkillAction { Stats = SkillStats.HP, Effect = effect }, Condition = condition, ConditionValue = value };
 		}
 
-		protected static MonsterInfo Monster(string id, SkillInfo skill = null)
+		protected static UnitInfo Monster(string id, SkillInfo skill = null)
 		{
-			return new MonsterInfo { UnitID = id, Skill = skill };
+			return new UnitInfo { UnitID = id, Skill = skill };
 		}
 
 		// A PvE battle of two waves: the knight and the mage against the monsters.
-		protected static BattleInfo Info(params MonsterInfo[] monsters)
+		protected static BattleInfo Info(params UnitInfo[] monsters)
 		{
 			BattleInfo info = new BattleInfo { PlayerId = "p1", PlayerName = "Hero", EnemyId = "e1", EnemyName = "Orc", MainQuestId = "q1", SubQuestId = "dq1",
 				weavesCount = 2, Experience = 50f, PlayerUnits = new UnitInfoList(), PlayerItems = new InventoryItemInfoList(), WaveInfo = new WaveInfo() };

@@ -26,8 +26,7 @@ public class BattleSlotBase : MonoBehaviour
 		Entity = unit;
 		Relation = relation;
 		Slot = slot;
-		MonsterInfo monster = unit as MonsterInfo;
-		ActiveSkill = monster != null ? monster.Skill : null;
+		ActiveSkill = unit.Skill;
 		Alive = true;
 	}
 

@@ -1,8 +1,8 @@
 using System.ComponentModel;
 using Saga.Database;
 
-[TypeConverter(typeof(JSONTableConverter<MonsterInfoList, MonsterInfo>))]
-public class MonsterInfoList : DbTable<MonsterInfo>
+[TypeConverter(typeof(JSONTableConverter<MonsterInfoList, UnitInfo>))]
+public class MonsterInfoList : DbTable<UnitInfo>
 {
 	public MonsterInfoList()
 	{

@@ -16,4 +16,7 @@ public class UnitInfo : DbBase
 
 	[Db("lvl")]
 	public int Level { get; set; }
+
+	[Db("skill")]
+	public SkillInfo Skill { get; set; }
 }
