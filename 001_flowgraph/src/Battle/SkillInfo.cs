@@ -10,9 +10,6 @@ public class SkillInfo : DbBase
 	{
 	}
 
-	[Db("sid")]
-	public string Id { get; set; }
-
 	[Db("act")]
 	public Saga.Database.Entities.Action Action { get; set; }
 

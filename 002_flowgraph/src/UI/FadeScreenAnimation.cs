@@ -6,7 +6,6 @@ public class FadeScreenAnimation : MonoBehaviour
 {
 	public float timeElapsed;
 	public float timeTotal;
-	public event Action<string> OnStarted;
 	public event Action<string> OnFinished;
 
 	float from;
@@ -28,12 +27,11 @@ public class FadeScreenAnimation : MonoBehaviour
 		timeElapsed = 0;
 		fadeTag = tag;
 		fading = true;
-		OnStarted += onStarted;
 		OnFinished += onFinished;
 		setAlpha(from);
-		if (OnStarted != null)
+		if (onStarted != null)
 		{
-			OnStarted(tag);
+			onStarted(tag);
 		}
 	}
 
@@ -48,7 +46,6 @@ public class FadeScreenAnimation : MonoBehaviour
 		if (timeElapsed >= timeTotal)
 		{
 			fading = false;
-			OnStarted = null;
 			if (OnFinished != null)
 			{
 				OnFinished(fadeTag);
