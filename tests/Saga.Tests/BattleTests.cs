@@ -140,6 +140,7 @@ namespace Saga.Tests
 		public void PvEBattleStartsFromItsInfoWithTheWaveMonsters()
 		{
 			BattleInfo info = Info(Monster("orc"), Monster("troll"));
+			info.Floor = 3;
 			controller.setBattleInfo(info, delegate { });
 			GetBattleMode mode = graph.addNode(new GetBattleMode());
 			InitPvEBattle init = graph.addNode(new InitPvEBattle());
@@ -151,7 +152,7 @@ namespace Saga.Tests
 			Run(mode, "OnPVA", "OnPVP", "OnError");
 
 			Assert.Equal(new[] { "Sync" }, Take());
-			Assert.Equal(new object[] { "p1", "q1", "dq1" }, new[] { init.getValue("playerId"), init.getValue("questId"), init.getValue("encounterId") });
+			Assert.Equal(new object[] { "p1", "q1", "dq1", 3 }, new[] { init.getValue("playerId"), init.getValue("questId"), init.getValue("encounterId"), init.getValue("currentFloor") });
 			Assert.Equal(new[] { "knight", "mage" }, Side(Relation.FRIENDLY));
 			Assert.Equal(new[] { "orc", "troll" }, Side(Relation.ENEMY));
 			Assert.Equal(Slots.Slot2, Slot("troll").Slot);
@@ -194,7 +195,8 @@ namespace Saga.Tests
 			arena.PlayerUnits = new UnitInfoList { new UnitInfo { UnitID = "paladin" } };
 			arena.EnemyUnits = new UnitInfoList { new UnitInfo { UnitID = "ghost" } };
 			Run(Feed(new GetBattleMode(), "battleInfo", arena), "OnPVE", "OnPVA", "OnPVP");
-			Run(Feed(new InitPvABattle(), "battleInfo", arena), "Sync");
+			InitPvABattle pva = Run(Feed(new InitPvABattle(), "battleInfo", arena), "Sync");
+			Assert.Same(arena.EnemyUnits, pva.getValue("enemyUnits"));
 			Assert.Equal(new[] { "OnPVP", "Sync", "OnPVA", "Sync" }, fired);
 			Assert.Equal(new[] { "paladin", "ghost" }, Ids(controller.AllSlots));
 		}
@@ -376,7 +378,10 @@ namespace Saga.Tests
 			Engine.Tick(1.1f);
 			Assert.False(panel.victoryScreen.activeSelf);
 
+			Run(new ShowVictory(), "OnFinished");
+			panel.bt_close.SimulateClick();
 			Run(new ShowBattleWon(), "OnClose");
+			Engine.Tick(2.1f);
 			Assert.True(panel.wonScreen.activeSelf);
 			panel.bt_close.SimulateClick();
 			ShowBattleLost lost = Run(new ShowBattleLost(), "OnOk", "OnRestart");
@@ -387,7 +392,7 @@ namespace Saga.Tests
 			Assert.True(panel.pauseScreen.activeSelf);
 			panel.bt_close.SimulateClick();
 
-			Assert.Equal(new[] { "OnFinished", "OnClose", "OnRestart", "OnOk", "OnClose" }, fired);
+			Assert.Equal(new[] { "OnFinished", "OnFinished", "OnClose", "OnRestart", "OnOk", "OnClose" }, fired);
 			Assert.False(panel.lostScreen.activeSelf);
 		}
 

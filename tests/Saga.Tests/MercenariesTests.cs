@@ -144,6 +144,7 @@ namespace Saga.Tests
 
 			Click(Row(0), MercenariesUIItemButton.Action.Hire);
 			Assert.True(AENoFunds.self.popup.Visible);
+			Assert.Contains("gems", AENoFunds.self.lb_description.text);
 			Assert.False(AEPopup.GetPopUpByID("buy_unit").Visible);
 			Assert.Equal(40, AETopMenuGems.self.Gems);
 		}

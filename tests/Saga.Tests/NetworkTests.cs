@@ -269,6 +269,16 @@ namespace Saga.Tests
 			for (int i = 0; i < 8; i++)
 				Engine.Tick(0.25f);
 			Assert.Equal(0f, overlay.alpha);
+
+			// The monitor of a scene loaded while offline is told so.
+			Application.internetReachability = NetworkReachability.NotReachable;
+			Engine.Tick(0.25f);
+			monitor = new GameObject("next").AddComponent<InternetMonitor>();
+			monitor.canvasGroup = monitor.gameObject.AddComponent<CanvasGroup>();
+			monitor.canvasGroup.alpha = 0f;
+			Engine.Tick(0.25f);
+			Engine.Tick(0.25f);
+			Assert.True(monitor.canvasGroup.alpha > 0f);
 		}
 	}
 }

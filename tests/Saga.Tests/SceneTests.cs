@@ -205,6 +205,8 @@ namespace Saga.Tests
 			Hits failed = On(getUserId, "OnFailed");
 			graph.connect(getPlayerId, "OnFailed", failed, "Sync");
 			getUserEx.SyncFrom("Sync");
+			Add(new SetUserId()).SyncFrom("Sync");
+			Add(new SetPlayerId()).SyncFrom("Sync");
 			getUserId.SyncFrom("Sync");
 			getPlayerId.SyncFrom("Sync");
 			Assert.Equal(1, newUser.count);
@@ -335,8 +337,10 @@ namespace Saga.Tests
 		{
 			PlayerPrefs.SetString("userId", "user-9");
 			LoginScene scene = new GameObject("LoginScene").AddComponent<LoginScene>();
+			GetUserId getUserId = scene.graph.addNode(new GetUserId());
 			Hits started = scene.graph.addNode(new Hits());
-			scene.graph.connect(scene.graph.addNode(new Start()), "Sync", started, "Sync");
+			scene.graph.connect(scene.graph.addNode(new Start()), "Sync", getUserId, "Sync");
+			scene.graph.connect(getUserId, "OnSuccess", started, "Sync");
 			Frames(3);
 			Assert.Equal(1, started.count);
 			Assert.Equal("user-9", (string)PlayerInfo.sharedInstance.userId);

@@ -58,6 +58,7 @@ public class BattlePanel : MonoBehaviour
 	// The screen's close / ok button.
 	void close()
 	{
+		CancelInvoke("close");
 		hide(onClose);
 	}
 

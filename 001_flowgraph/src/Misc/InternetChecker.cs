@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-// Watches the device's internet reachability and tells its listeners when it changes.
+// Watches the device's internet reachability and tells its listeners the last status seen and each change.
 public class InternetChecker : MonoBehaviour
 {
 	readonly List<Action<bool>> listeners = new List<Action<bool>>();
@@ -16,6 +16,7 @@ public class InternetChecker : MonoBehaviour
 	public void registerStatusChangedListener(Action<bool> listener)
 	{
 		listeners.Add(listener);
+		listener(lastStatus);
 	}
 
 	void Update()

@@ -1,14 +1,14 @@
 using UnityEngine;
 using flowgraph;
 
-// A scene run by its graph: started on init, updated each frame, and told the scene's events.
+// A scene run by its graph: started on initDelayed, updated each frame, and told the scene's events.
 public class FlowgraphScene : IScene
 {
 	public Graph graph = new Graph();
 
-	public override void init()
+	public override void initDelayed()
 	{
-		base.init();
+		base.initDelayed();
 		graph.startGraph("Sync");
 	}
 

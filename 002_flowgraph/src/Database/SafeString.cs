@@ -27,7 +27,7 @@ namespace Saga.Security
 
 		public static implicit operator SafeString(string v)
 		{
-			return v == null ? null : new SafeString(v);
+			return new SafeString(v);
 		}
 	}
 }

@@ -25,8 +25,8 @@ namespace flowgraph.nodes.saga.battle
             setValue("playerUnits", battleInfo.PlayerUnits);
             setValue("playerItems", battleInfo.PlayerItems);
 
-            setValue("enemyUnits", battleInfo.PlayerUnits);
-            setValue("enemyItems", battleInfo.PlayerItems);
+            setValue("enemyUnits", battleInfo.EnemyUnits);
+            setValue("enemyItems", battleInfo.EnemyItems);
 
             BattleController.Instance.setBattleInfo(battleInfo, OnFinished);
         }

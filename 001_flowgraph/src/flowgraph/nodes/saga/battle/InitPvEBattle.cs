@@ -40,6 +40,7 @@ namespace flowgraph.nodes.saga.battle
             setValue("playerId", battleInfo.PlayerId.ToString());
             setValue("questId", battleInfo.MainQuestId.ToString());
             setValue("encounterId", battleInfo.SubQuestId.ToString());
+            setValue("currentFloor", battleInfo.Floor);
             
             setValue("units", battleInfo.PlayerUnits);
             setValue("items", battleInfo.PlayerItems);
