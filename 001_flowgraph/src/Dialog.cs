@@ -45,7 +45,7 @@ public class Dialog : Container
         }
 
         conditions = new List<IDialogCondition>();
-        XmlElement conditionsElement = element["conditions"];
+        XmlElement conditionsElement = element["conditions"] ?? element.OwnerDocument.CreateElement("conditions");
         foreach(XmlNode node in conditionsElement.ChildNodes)
         {
             XmlElement conditionElement = node as XmlElement;
@@ -60,7 +60,7 @@ public class Dialog : Container
         }
 
         actions = new List<IDialogAction>();
-        XmlElement actionsElement = element["actions"];
+        XmlElement actionsElement = element["actions"] ?? element.OwnerDocument.CreateElement("actions");
         foreach(XmlNode node in actionsElement.ChildNodes)
         {
             XmlElement actionElement = node as XmlElement;

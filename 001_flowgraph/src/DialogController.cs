@@ -58,6 +58,9 @@ public class DialogController : MonoBehaviour
 
     private Dictionary<string, bool> dialogsToEnableByController;
 
+    // dialogs to start wait here until the running dialog is done
+    private List<Dialog> dialogsToStart = new List<Dialog>();
+
     public Dialog checkTrigger(DialogTrigger trigger)
     {
         List<Dialog> ofType = dialogs.FindAll(x => x.trigger == trigger && x.active == true);
@@ -387,6 +390,17 @@ public class DialogController : MonoBehaviour
         List<Dialog> dialogs = checkTriggerAll(DialogTrigger.Start);
         foreach(Dialog dialog in dialogs)
         {
+            dialogsToStart.Add(dialog);
+        }
+        startNextDialog();
+    }
+
+    private void startNextDialog()
+    {
+        while(currentDialogAction == null && dialogsToStart.Count > 0)
+        {
+            Dialog dialog = dialogsToStart[0];
+            dialogsToStart.RemoveAt(0);
             executeDialog(dialog);
         }
     }
@@ -453,6 +467,7 @@ public class DialogController : MonoBehaviour
         else
         {
             OnDialogFinished(currentDialog);
+            startNextDialog();
         }
     }
 
@@ -489,12 +504,12 @@ public class DialogController : MonoBehaviour
 
                             if(trigggered)
                             {
-                                executeDialog(dialog);
+                                dialogsToStart.Add(dialog);
                             }
                         }
                         else
                         {
-                            executeDialog(dialog);
+                            dialogsToStart.Add(dialog);
                         }
                     }
                     else if(containerEvaluate.evaluate)
@@ -511,7 +526,7 @@ public class DialogController : MonoBehaviour
 
                         if(trigggered)
                         {
-                            executeDialog(dialog);
+                            dialogsToStart.Add(dialog);
                         }
                     }
                 }
@@ -527,12 +542,13 @@ public class DialogController : MonoBehaviour
                     {
                         if(dialog.trigger == DialogTrigger.Start)
                         {
-                            executeDialog(dialog);
+                            dialogsToStart.Add(dialog);
                         }
                     }
                 }
             }
         }
+        startNextDialog();
     }
 
     public class ContainerWithEvaluate
@@ -628,6 +644,10 @@ public class DialogController : MonoBehaviour
                             dialogsToEnableByController[id] = active;
                         }
                     }
+                    else
+                    {
+                        dialogsToEnableByController[id] = active;
+                    }
                 }
             }
         }
@@ -652,7 +672,7 @@ public class DialogController : MonoBehaviour
 
         foreach(KeyValuePair<string, bool> itemToControl in dialogsToEnableByController)
         {
-            Container item = mainGroup.findItem(itemToControl.Key);
+            Container item = mainGroup != null ? mainGroup.findItem(itemToControl.Key) : null;
             Group group = item as Group;
             if(group != null)
             {

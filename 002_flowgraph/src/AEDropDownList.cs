@@ -199,11 +199,11 @@ public class AEDropDownList : MonoBehaviour
     {
         get
         {
-            return Mathf.Clamp(selectedIndex, 0, items.Length);
+            return Mathf.Clamp(selectedIndex, 0, items.Length - 1);
         }
         set
         {
-            int val = Mathf.Clamp(value, 0, items.Length);
+            int val = Mathf.Clamp(value, 0, items.Length - 1);
             int pre = selectedIndex;
             selectedIndex = val;
             if (del_OnSelectedIndexChanged != null && pre != val)
@@ -240,6 +240,7 @@ public class AEDropDownList : MonoBehaviour
             {
                 itemsCount = items.Length;
                 init();
+                indexDown = selectedIndex;
                 SelectedIndex = indexDown;
             }
         }

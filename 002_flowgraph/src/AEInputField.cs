@@ -23,11 +23,11 @@ public class AEInputField : MonoBehaviour
     {
         get
         {
-            return label.text;
+            return str.ToString();
         }
         set
         {
-            value = value.Trim();
+            value = value.TrimStart();
             int max = maxLength;
             if (max > 0 && value.Length > max)
             {
@@ -83,7 +83,7 @@ public class AEInputField : MonoBehaviour
     {
         fields.Add(this);
         label.text = place_holder;
-        str = new System.Text.StringBuilder(place_holder);
+        str = new System.Text.StringBuilder();
         GetComponent<tk2dUIItem>().OnClick += OnClick;
         Focused = false;
     }

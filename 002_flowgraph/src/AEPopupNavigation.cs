@@ -37,6 +37,7 @@ public class AEPopupNavigation
         {
             AEPopup pop = AEPopup.GetPopUpByID(chain.Last.Value);
             chain.AddLast(popup_id);
+            ALTEVEL.voidEmpty onHidePush = null;
             onHidePush = () =>
             {
                 pop.OnDidHide -= onHidePush;
@@ -54,10 +55,13 @@ public class AEPopupNavigation
     }
     public void Pull()
     {
+        if(chain.Count == 0)
+            return;
         AEPopup pop = AEPopup.GetPopUpByID(chain.Last.Value);
         chain.RemoveLast();
         if(chain.Count > 0)
         {
+            ALTEVEL.voidEmpty onHidePull = null;
             onHidePull = () =>
             {
                 pop.OnDidHide -= onHidePull;
@@ -70,6 +74,8 @@ public class AEPopupNavigation
     }
     public void Clear()
     {
+        if(chain.Count == 0)
+            return;
         AEPopup.GetPopUpByID(chain.Last.Value).Hide();
         chain.Clear();
     }

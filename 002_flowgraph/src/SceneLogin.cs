@@ -68,8 +68,6 @@ public class SceneLogin: MonoBehaviour
 		
 		if (Utils.Miliseconds - UserPrefs.GetLongByKey(UserPrefsKey.key_last_balance_update) > 12 * 3600 * 1000)
 		{
-			UserPrefs.SetLongWithKey(UserPrefsKey.key_last_balance_update, Utils.Miliseconds);
-			
 			UnifiedRequest.Instance.AppendRequest(RequestMode.Balance);
 		}
 		
@@ -82,6 +80,7 @@ public class SceneLogin: MonoBehaviour
 		{
 			BalanceFile.Instance.Update(JSONNode.Parse(data.Balance)["data"].AsArray);
 			BalanceFile.Instance.Save();
+			UserPrefs.SetLongWithKey(UserPrefsKey.key_last_balance_update, Utils.Miliseconds);
 		}
 		
 		ServerInfo S = data.ServerInfoResponse;
@@ -146,6 +145,7 @@ public class SceneLogin: MonoBehaviour
 			R.InputEnabled = false;
 			if (Social.localUser.authenticated)
 			{
+				R.InputEnabled = true;
 				UserPrefs.SetBoolWithKey(UserPrefsKey.key_did_login_last, true);
 				
 				BindPlayerToGoogleAccount();

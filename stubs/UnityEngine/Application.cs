@@ -144,6 +144,10 @@ namespace UnityEngine
 				return (obj as Component)?.gameObject as T;
 			}
 			string file = Path.Combine(DataFolder, path + ".json");
+			if (typeof(T) == typeof(TextAsset) && File.Exists(file))
+			{
+				return new TextAsset(File.ReadAllText(file)) as T;
+			}
 			if (!typeof(ScriptableObject).IsAssignableFrom(typeof(T)) || !File.Exists(file))
 			{
 				return null;

@@ -57,5 +57,9 @@ namespace UnityEngine
 
 	public class ScriptableObject : Object
 	{
+		public static T CreateInstance<T>() where T : ScriptableObject, new()
+		{
+			return new T();
+		}
 	}
 }

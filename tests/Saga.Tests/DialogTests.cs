@@ -159,6 +159,22 @@ namespace Saga.Tests
 		}
 
 		[Fact]
+		public void StartDialogsRunOneAfterAnotherAndADialogMayHaveNoConditionsOrActions()
+		{
+			Engine.Reset();
+			Host host = Init(
+				D("first", "trigger=\"Start\"", "", "<delay time=\"0.15\"/>")
+				+ D("second", "trigger=\"Start\"", "", "<delay/>")
+				+ "<dialog id=\"bare\" trigger=\"Skip\"/>");
+
+			host.OnStart();
+			Assert.Equal(new[] { "first" }, host.started);
+			Ticks(2);
+			Assert.Equal(new[] { "first", "second" }, host.started);
+			Assert.Empty(host.findDialogById("bare").actions);
+		}
+
+		[Fact]
 		public void DisabledGroupsDialogsWaitUntilATriggerEnablesTheGroup()
 		{
 			Engine.Reset();

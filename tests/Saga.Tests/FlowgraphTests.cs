@@ -200,7 +200,7 @@ namespace Saga.Tests
 		[Fact]
 		public void WhileGivesTheNextItemOnIncrement()
 		{
-			Data items = graph.addNode(new Data { value = new[] { 4, 5 } });
+			Data items = graph.addNode(new Data { value = new List<int> { 4, 5 } });
 			While loop = graph.Started(new While());
 			graph.connect(items, "Value", loop, "Array");
 			Probe step = graph.After(loop, "OnStep");
@@ -257,7 +257,7 @@ namespace Saga.Tests
 			Assert.True(Compare(new BoolMy { value = true }, new BoolMy { value = true }, IfElse.Operation.Equal));
 			object same = new object();
 			Assert.True(Compare(new Data { value = same }, new Data { value = same }, IfElse.Operation.Equal));
-			Assert.False(Compare(new Data { value = 1 }, new Data { value = 1 }, IfElse.Operation.Equal));
+			Assert.True(Compare(new Data { value = 1 }, new Data { value = 1 }, IfElse.Operation.Equal));
 		}
 
 		[Fact]

@@ -400,6 +400,8 @@ namespace Saga.Tests
 			Login(Info(4));
 			Assert.Empty(asked);
 			Assert.True(LoadingScreen.Instance.updateRequired);
+			LoadingScreen.Instance.Hide(LoadingScreen.Mode.None, LoadingScreen.TransitionMode.Instant);
+			Assert.Equal(1f, LoadingScreen.Instance.alpha);
 
 			Engine.Reset();
 			Engine.SceneLoader = name => asked.Add(name);
@@ -424,6 +426,7 @@ namespace Saga.Tests
 			Assert.Equal("Hero", PlayerPrefs.GetString("userName"));
 			Assert.Equal("q2", UserPrefs.GetStringByKey(UserPrefsKey.CURRENT_QUEST));
 			Assert.Equal("g-42", UserPrefs.GetStringByKey(UserPrefsKey.key_google_user_id));
+			Assert.True(R.InputEnabled);
 			Assert.True(result.pop.Visible);
 			Assert.Empty(asked);
 			result.pop.Hide();

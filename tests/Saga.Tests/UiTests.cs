@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Collections.Generic;
+using System.Globalization;
 using Ai;
 using UnityEngine;
 using UnityEngine.UI;
@@ -157,6 +158,12 @@ namespace Saga.Tests
 			Engine.Tick(0f);
 			Assert.Equal(1, t.childCount);
 			Assert.Same(text.sprites[7], t.GetChild(0).GetComponent<Image>().sprite);
+
+			CultureInfo.CurrentCulture = new CultureInfo("") { NumberFormat = { NumberDecimalSeparator = "," } };
+			text.setValue(1.5f);
+			CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+			Engine.Tick(0f);
+			Assert.Same(text.sprites[10], t.GetChild(1).GetComponent<Image>().sprite);
 		}
 
 		[Fact]

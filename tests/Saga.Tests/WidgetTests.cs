@@ -89,6 +89,12 @@ namespace Saga.Tests
 			Assert.Equal(1, list.transform.childCount);
 			tk2dUIManager.Instance.InputEnabled = true;
 
+			// Opening keeps a selection that was set with the items.
+			dd.SetItems(new[] { "a", "b", "c" }, 1);
+			Click(512, 368.6f);
+			Assert.Equal(1, dd.SelectedIndex);
+			Click(10, 10);
+
 			dd.localized = true;
 			dd.SetItems(new[] { "iap_lb_title", "nothing_here" }, 0);
 			Assert.Equal("Purchase", dd.itemSample.text);
@@ -107,7 +113,8 @@ namespace Saga.Tests
 			pass.del_OnFocused = f => focus.Add("pass " + f);
 			name.del_OnTextChange = s => texts.Add(s);
 			name.maxLength = 5;
-			Assert.Equal("Enter Text...", name.text);
+			Assert.Equal("", name.text);
+			Assert.Equal("Enter Text...", name.GetComponent<TextMeshPro>().text);
 			name.text = "";
 
 			name.GetComponent<tk2dUIItem>().SimulateClick();
@@ -132,9 +139,11 @@ namespace Saga.Tests
 
 			pass.GetComponent<tk2dUIItem>().SimulateClick();
 			Type(KeyCode.A, "a");
+			Type(KeyCode.Space, " ");
+			Type(KeyCode.B, "b");
 			Assert.Equal(new[] { "name True", "name False", "pass True" }, focus);
 			Assert.Equal("paste", name.text);
-			Assert.Equal("Enter Text...a", pass.text);
+			Assert.Equal("a b", pass.text);
 			pass.gameObject.SetActive(false);
 			Assert.Equal("pass False", focus[3]);
 		}
@@ -146,11 +155,11 @@ namespace Saga.Tests
 			AEInputField field = new GameObject("name").AddComponent<AEInputField>();
 			field.GetComponent<tk2dUIItem>().SimulateClick();
 			TouchScreenKeyboard keyboard = TouchScreenKeyboard.Opened;
-			Assert.Equal("Enter Text...", keyboard.text);
-			keyboard.text = "Bob_1 !";
+			Assert.Equal("", keyboard.text);
+			keyboard.text = "Bob 1!";
 			Tick(1);
-			Assert.Equal("Bob_1", field.text);
-			Assert.Equal("Bob_1", keyboard.text);
+			Assert.Equal("Bob 1", field.text);
+			Assert.Equal("Bob 1", keyboard.text);
 			keyboard.done = true;
 			field.LoseFocus();
 			Assert.False(keyboard.active);
@@ -251,6 +260,22 @@ namespace Saga.Tests
 			Tick(10);
 			Assert.False(a.gameObject.activeSelf);
 			Assert.Null(nav.GetPopUpByIndex(0));
+
+			// Two pushes while the first popup still hides: each handler leaves once it has run.
+			AEPopup c = Popup("c");
+			nav.Push("a");
+			Tick(10);
+			nav.Push("b");
+			nav.Push("c");
+			Tick(10);
+			Assert.True(c.Visible);
+			nav.Clear();
+			Tick(10);
+			a.Show();
+			Tick(10);
+			a.Hide();
+			Tick(10);
+			Assert.False(c.Visible);
 			AEPopupNavigation.ReleaseAll();
 		}
 

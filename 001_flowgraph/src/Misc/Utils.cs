@@ -15,7 +15,11 @@ namespace ALTEVEL
 		// Fades the alpha of the target's sprites and texts (and its children's when recursive) in or out.
 		public static void Fade(Transform target, bool fadeIn, float time, float delay, bool recursive)
 		{
-			Fader fader = target.GetComponent<Fader>() ?? target.gameObject.AddComponent<Fader>();
+			Fader fader = target.GetComponent<Fader>();
+			if (!fader)
+			{
+				fader = target.gameObject.AddComponent<Fader>();
+			}
 			fader.StopAllCoroutines();
 			if ((time <= 0f && delay <= 0f) || !target.gameObject.activeInHierarchy)
 			{

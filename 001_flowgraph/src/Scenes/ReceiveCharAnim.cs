@@ -39,6 +39,7 @@ public class ReceiveCharAnim : MonoBehaviour
 
 	public void ShowUnit(string skin, bool animated, HideMode hideMode)
 	{
+		CancelInvoke("Hide");
 		this.hideMode = hideMode;
 		unitIcon.sprite = ResourcesLoader.Load<Sprite>(skin, ResourcesLoaderType.ThumbCharacters);
 		panel.SetActive(true);

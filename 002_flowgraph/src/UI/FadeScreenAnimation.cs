@@ -46,9 +46,11 @@ public class FadeScreenAnimation : MonoBehaviour
 		if (timeElapsed >= timeTotal)
 		{
 			fading = false;
-			if (OnFinished != null)
+			Action<string> finished = OnFinished;
+			OnFinished = null;
+			if (finished != null)
 			{
-				OnFinished(fadeTag);
+				finished(fadeTag);
 			}
 		}
 	}

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using SimpleJSON;
 using UnityEngine;
 
 // The language table: the game's texts by string id, read from Resources/language.json.
@@ -13,7 +14,12 @@ public class LanguageAsset : ScriptableObject
 		get
 		{
 			if (instance == null)
-				instance = Resources.Load<LanguageAsset>("language");
+			{
+				TextAsset file = Resources.Load<TextAsset>("language");
+				instance = CreateInstance<LanguageAsset>();
+				foreach (KeyValuePair<string, JSONNode> item in JSON.Parse(file.text)["strings"].AsObject)
+					instance.strings[item.Key] = item.Value;
+			}
 			return instance;
 		}
 	}

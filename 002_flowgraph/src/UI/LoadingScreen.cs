@@ -35,6 +35,8 @@ public class LoadingScreen : MonoBehaviour
 
 	public void Hide(LoadingScreen.Mode mode, LoadingScreen.TransitionMode transition)
 	{
+		if (updateRequired)
+			return;
 		this.mode = Mode.None;
 		fadeTo(0, transition);
 	}

@@ -84,7 +84,9 @@ namespace flowgraph.nodes.common
 
 		public override void forceEnd ()
 		{
-			childGraph.Stop ();
+			if (childGraph != null) {
+				childGraph.Stop ();
+			}
 		}
 
 		override public void update(float dt){

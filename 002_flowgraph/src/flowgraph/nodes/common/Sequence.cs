@@ -25,6 +25,7 @@ namespace flowgraph.nodes.common
 		override public void update(float dt){
 
 			base.update (dt);
+			if (!isRunning) return;
 
 			if (idx < 4) {
 				idx++;

@@ -24,10 +24,10 @@ namespace flowgraph.nodes.common
 			currentElement = 0;
 			totalElements = 0;
 
-			object array = getValue("Array");
+			object array = getInputValue("Array");
 			if (array != null)
 			{
-				System.Array data = array as System.Array;
+				System.Collections.IEnumerable data = array as System.Collections.IEnumerable;
 				items = data.OfType<object>().ToArray();
 				totalElements = items.Length;
 			}

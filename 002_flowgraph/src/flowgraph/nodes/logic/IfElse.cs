@@ -112,10 +112,10 @@ namespace flowgraph.nodes.logic
 			switch (operation)
 			{
 			case IfElse.Operation.Equal:
-				result = a == b;
+				result = object.Equals(a, b);
 				break;
 			case IfElse.Operation.Not:
-				result = a != b;
+				result = !object.Equals(a, b);
 				break;
 			}
 

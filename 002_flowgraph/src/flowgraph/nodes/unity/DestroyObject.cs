@@ -13,7 +13,7 @@ namespace flowgraph.nodes.unity
 
 		public void Sync(){
 
-			GameObject o = getValue ("Object") as GameObject;
+			GameObject o = getInputValue ("Object") as GameObject;
 
 			if (o != null) {
 				GameObject.Destroy (o, TimeToWait);

@@ -46,7 +46,7 @@ namespace flowgraph.nodes.saga.battle
             if (monsters == null)
                 Debug.Log("First battle wave monsters are null!");
 
-            if (!BattleController.Instance.InitializeEnemies(monsters))
+            if (BattleController.Instance == null || !BattleController.Instance.InitializeEnemies(monsters))
             {
                 Debug.LogError("Error initializing wave monsters!");
                 return;

@@ -34,9 +34,15 @@ namespace flowgraph.nodes.saga.battle
         private void OnFinished()
         {
             if (!BattleController.Instance.InitializePlayerUnits())
+            {
                 Debug.LogError("Error initializing player units!");
+                return;
+            }
             if (!BattleController.Instance.InitializeEnemyUnits())
+            {
                 Debug.LogError("Error initializing enemy units!");
+                return;
+            }
 
 
             SyncVia(@"Sync");

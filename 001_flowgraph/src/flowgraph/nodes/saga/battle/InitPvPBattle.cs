@@ -35,9 +35,15 @@ namespace flowgraph.nodes.saga.battle
         {
             BattleInfo battleInfo = getInputValue("battleInfo", null) as BattleInfo;
             if (!BattleController.Instance.InitializePlayerUnits())
+            {
                 Debug.LogError("Error initializing player units!");
+                return;
+            }
             if (!BattleController.Instance.InitializeEnemyUnits())
+            {
                 Debug.LogError("Error initializing enemy units!");
+                return;
+            }
 
             bool isHost = false;
 

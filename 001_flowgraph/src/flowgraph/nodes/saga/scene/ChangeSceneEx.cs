@@ -14,7 +14,9 @@ namespace flowgraph.nodes.saga.scene
 			FieldInfo info = typeof(SceneIDs).GetField(sceneId.ToString(), BindingFlags.Static | BindingFlags.Public);
 			if(info != null) {
 				string value =  (string)info.GetValue(null);
-				SceneBattle.self.Exit(SceneBattle.ExitMode.WIN);
+				SceneManager.sharedManager.changeSceneAsync(value, getInputValue("data"));
+			} else {
+				SyncVia("OnSceneNotFound");
 			}
 		}
 	}
