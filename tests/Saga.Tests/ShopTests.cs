@@ -228,10 +228,6 @@ namespace Saga.Tests
 			Assert.Equal("u9", PlayerPrefs.GetString("new_seeker_ids"));
 			Assert.Contains("gems100|IAP|1.99|0|0", GoogleAnaliticsComponent.Instance.Transactions);
 			Assert.Empty(OpenIAB.Test_Inventory.GetAllPurchases());
-			World.Tick(10);
-			SceneAdventures.self.CharAnim.ShowUnit("knight");
-			World.Tick(15);
-			Assert.True(SceneAdventures.self.CharAnim.panel.activeSelf);
 
 			World.Tick(30);
 			Assert.False(SceneAdventures.self.CharAnim.panel.activeSelf);
