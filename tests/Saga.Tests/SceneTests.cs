@@ -250,8 +250,6 @@ namespace Saga.Tests
 			Assert.Equal("Map", asked[3]);
 			Assert.Equal("next-data", SceneManager.sharedManager.sceneData);
 
-			new GameObject("SceneBattle").AddComponent<SceneBattle>();
-			Frames(2);
 			Add(new ChangeSceneEx { sceneId = ESceneIDs.Map }).SyncFrom("Sync");
 			Frames(1);
 			Assert.Equal("Map", asked[4]);

@@ -1,7 +1,7 @@
 // The battle scene (BattleScene) as the nodes that leave it know it.
 public class SceneBattle : BattleScene
 {
-	public enum ExitMode { HARD, WIN }
+	public enum ExitMode { HARD }
 
 	public static SceneBattle self { get; private set; }
 
@@ -11,12 +11,9 @@ public class SceneBattle : BattleScene
 		base.init();
 	}
 
-	// Back to the map: at once (HARD), or on the next frame after a won battle (WIN).
+	// Back to the map at once.
 	public void Exit(SceneBattle.ExitMode mode)
 	{
-		if (mode == ExitMode.HARD)
-			SceneManager.sharedManager.changeScene(SceneIDs.Map);
-		else
-			SceneManager.sharedManager.changeSceneAsync(SceneIDs.Map);
+		SceneManager.sharedManager.changeScene(SceneIDs.Map);
 	}
 }
