@@ -12,16 +12,4 @@ namespace flowgraph
 		Other = 7,
 		Array = 8
 	}
-
-	// The anchor names that the 001 nodes use.
-	public static class CAT
-	{
-		public const AnchorType ACTION = AnchorType.Default;
-		public const AnchorType SIGNAL = AnchorType.Event;
-		public const AnchorType BOOL = AnchorType.Bool;
-		public const AnchorType INT = AnchorType.Integer;
-		public const AnchorType STRING = AnchorType.String;
-		public const AnchorType DATA = AnchorType.Other;
-		public const AnchorType JSON = AnchorType.Array;
-	}
 }

@@ -4,9 +4,9 @@ using UnityEngine;
 namespace flowgraph.nodes.saga.ai
 {
     [System.Serializable]
-    [FlowgraphInput(@"Sync", (AnchorType) 0)]
-    [FlowgraphOutput(@"characters", (AnchorType) 8)]
-    [FlowgraphOutput(@"Sync", (AnchorType) 0)]
+    [FlowgraphInput(@"Sync", AnchorType.Default)]
+    [FlowgraphOutput(@"characters", AnchorType.Array)]
+    [FlowgraphOutput(@"Sync", AnchorType.Default)]
     public class GetCharacters : Node
     {
         public GetCharacters()

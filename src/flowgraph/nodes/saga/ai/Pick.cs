@@ -4,11 +4,11 @@ using UnityEngine;
 namespace flowgraph.nodes.saga.ai
 {
     [System.Serializable]
-    [FlowgraphInput(@"Sync", (AnchorType) 0)]
-    [FlowgraphOutput(@"character", (AnchorType) 7)]
-    [FlowgraphInput(@"characters", (AnchorType) 8)]
-    [FlowgraphOutput(@"OnValid", (AnchorType) 2)]
-    [FlowgraphOutput(@"OnInvalid", (AnchorType) 2)]
+    [FlowgraphInput(@"Sync", AnchorType.Default)]
+    [FlowgraphOutput(@"character", AnchorType.Other)]
+    [FlowgraphInput(@"characters", AnchorType.Array)]
+    [FlowgraphOutput(@"OnValid", AnchorType.Event)]
+    [FlowgraphOutput(@"OnInvalid", AnchorType.Event)]
     public class Pick : Node
     {
         public Pick()

@@ -5,11 +5,11 @@ using UnityEngine;
 namespace flowgraph.nodes.saga.ai
 {
     [System.Serializable]
-    [FlowgraphInput(@"Sync", (AnchorType) 0)]
-    [FlowgraphInput(@"characters", (AnchorType) 8)]
-    [FlowgraphOutput(@"OnFound", (AnchorType) 2)]
-    [FlowgraphOutput(@"OnNotFound", (AnchorType) 2)]
-    [FlowgraphOutput(@"characters", (AnchorType) 8)]
+    [FlowgraphInput(@"Sync", AnchorType.Default)]
+    [FlowgraphInput(@"characters", AnchorType.Array)]
+    [FlowgraphOutput(@"OnFound", AnchorType.Event)]
+    [FlowgraphOutput(@"OnNotFound", AnchorType.Event)]
+    [FlowgraphOutput(@"characters", AnchorType.Array)]
     public class RefineByRelation : Node
     {
         public Relation Relation;

@@ -3,12 +3,12 @@ using UnityEngine;
 
 namespace flowgraph.nodes.saga.ai
 {
-	[FlowgraphInput(@"Sync", (AnchorType) 0)]
-	[FlowgraphOutput(@"characters", (AnchorType) 8)]
+	[FlowgraphInput(@"Sync", AnchorType.Default)]
+	[FlowgraphOutput(@"characters", AnchorType.Array)]
 	[System.Serializable]
-	[FlowgraphInput(@"characters", (AnchorType) 8)]
-	[FlowgraphOutput(@"OnFound", (AnchorType) 2)]
-	[FlowgraphOutput(@"OnNotFound", (AnchorType) 2)]
+	[FlowgraphInput(@"characters", AnchorType.Array)]
+	[FlowgraphOutput(@"OnFound", AnchorType.Event)]
+	[FlowgraphOutput(@"OnNotFound", AnchorType.Event)]
 	public class RefineDamageDealers : Node
 	{
 		public RefineDamageDealers()			{

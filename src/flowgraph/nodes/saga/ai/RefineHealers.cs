@@ -4,11 +4,11 @@ using UnityEngine;
 namespace flowgraph.nodes.saga.ai
 {
     [System.Serializable]
-    [FlowgraphInput(@"Sync", (AnchorType) 0)]
-    [FlowgraphOutput(@"OnFound", (AnchorType) 2)]
-    [FlowgraphInput(@"characters", (AnchorType) 8)]
-    [FlowgraphOutput(@"OnNotFound", (AnchorType) 2)]
-    [FlowgraphOutput(@"characters", (AnchorType) 8)]
+    [FlowgraphInput(@"Sync", AnchorType.Default)]
+    [FlowgraphOutput(@"OnFound", AnchorType.Event)]
+    [FlowgraphInput(@"characters", AnchorType.Array)]
+    [FlowgraphOutput(@"OnNotFound", AnchorType.Event)]
+    [FlowgraphOutput(@"characters", AnchorType.Array)]
     public class RefineHealers : Node
     {
         public RefineHealers()

@@ -4,11 +4,11 @@ using UnityEngine;
 namespace flowgraph.nodes.saga.ai
 {
     [System.Serializable]
-    [FlowgraphOutput(@"OnNotFound", (AnchorType) 2)]
-    [FlowgraphOutput(@"characters", (AnchorType) 8)]
-    [FlowgraphInput(@"characters", (AnchorType) 8)]
-    [FlowgraphInput(@"Sync", (AnchorType) 0)]
-    [FlowgraphOutput(@"OnFound", (AnchorType) 2)]
+    [FlowgraphOutput(@"OnNotFound", AnchorType.Event)]
+    [FlowgraphOutput(@"characters", AnchorType.Array)]
+    [FlowgraphInput(@"characters", AnchorType.Array)]
+    [FlowgraphInput(@"Sync", AnchorType.Default)]
+    [FlowgraphOutput(@"OnFound", AnchorType.Event)]
     public class RefineSuperCharged : Node
     {
         public RefineSuperCharged()

@@ -3,9 +3,9 @@ using Saga.Common;
 using UnityEngine;
 namespace flowgraph.nodes.saga.animation
 {
-	[FlowgraphInput(@"Sync", (AnchorType) 0)]
+	[FlowgraphInput(@"Sync", AnchorType.Default)]
 	[System.Serializable]
-	[FlowgraphOutput(@"OnFinished", (AnchorType) 2)]
+	[FlowgraphOutput(@"OnFinished", AnchorType.Event)]
 	public class FadeScreen : Node
 	{
 		public float from;

@@ -2,10 +2,10 @@ using Saga.Common;
 
 namespace flowgraph.nodes.saga.battle
 {
-    [FlowgraphInput(@"Sync", (AnchorType) 0)]
-    [FlowgraphOutput(@"OnCompleted", (AnchorType) 0)]
-    [FlowgraphOutput(@"Sync", (AnchorType) 0)]
-    [FlowgraphOutput(@"waveIndex", (AnchorType) 4)]
+    [FlowgraphInput(@"Sync", AnchorType.Default)]
+    [FlowgraphOutput(@"OnCompleted", AnchorType.Default)]
+    [FlowgraphOutput(@"Sync", AnchorType.Default)]
+    [FlowgraphOutput(@"waveIndex", AnchorType.Integer)]
     public class AdvanceWave : Node
     {
         public AdvanceWave()

@@ -2,10 +2,10 @@ using Saga.Common;
 
 namespace flowgraph.nodes.saga.battle
 {
-    [FlowgraphInput(@"Sync", (AnchorType) 0)]
-    [FlowgraphOutput(@"OnHostile", (AnchorType) 2)]
-    [FlowgraphOutput(@"Sync", (AnchorType) 0)]
-    [FlowgraphOutput(@"OnFriendly", (AnchorType) 2)]
+    [FlowgraphInput(@"Sync", AnchorType.Default)]
+    [FlowgraphOutput(@"OnHostile", AnchorType.Event)]
+    [FlowgraphOutput(@"Sync", AnchorType.Default)]
+    [FlowgraphOutput(@"OnFriendly", AnchorType.Event)]
     public class ChangeTurn : Node
     {
         public Relation relation;

@@ -3,10 +3,10 @@ using UnityEngine;
 
 namespace flowgraph.nodes.saga.battle
 {
-    [FlowgraphInput(@"Sync", (AnchorType) 0)]
-    [FlowgraphOutput(@"OnBattleWon", (AnchorType) 2)]
-    [FlowgraphOutput(@"OnBattleRunning", (AnchorType) 2)]
-    [FlowgraphOutput(@"OnBattleLost", (AnchorType) 2)]
+    [FlowgraphInput(@"Sync", AnchorType.Default)]
+    [FlowgraphOutput(@"OnBattleWon", AnchorType.Event)]
+    [FlowgraphOutput(@"OnBattleRunning", AnchorType.Event)]
+    [FlowgraphOutput(@"OnBattleLost", AnchorType.Event)]
     public class CheckBattleState : Node
     {
         public CheckBattleState()

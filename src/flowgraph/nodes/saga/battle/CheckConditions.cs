@@ -5,8 +5,8 @@ using UnityEngine;
 namespace flowgraph.nodes.saga.battle
 {
     [System.Serializable]
-    [FlowgraphInput(@"Sync", (AnchorType) 0)]
-    [FlowgraphOutput(@"Sync", (AnchorType) 0)]
+    [FlowgraphInput(@"Sync", AnchorType.Default)]
+    [FlowgraphOutput(@"Sync", AnchorType.Default)]
     public class CheckConditions : Node
     {
         public ActionConditionTrigger[] conditionsToCheck;

@@ -3,10 +3,10 @@ using UnityEngine;
 
 namespace flowgraph.nodes.saga.battle
 {
-    [FlowgraphInput(@"Sync", (AnchorType) 0)]
-    [FlowgraphOutput(@"OnWaveRunning", (AnchorType) 2)]
-    [FlowgraphOutput(@"OnWaveWon", (AnchorType) 2)]
-    [FlowgraphOutput(@"OnWaveLost", (AnchorType) 2)]
+    [FlowgraphInput(@"Sync", AnchorType.Default)]
+    [FlowgraphOutput(@"OnWaveRunning", AnchorType.Event)]
+    [FlowgraphOutput(@"OnWaveWon", AnchorType.Event)]
+    [FlowgraphOutput(@"OnWaveLost", AnchorType.Event)]
     public class CheckWaveState : Node
     {
         public CheckWaveState()

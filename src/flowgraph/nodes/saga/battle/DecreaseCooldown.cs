@@ -3,8 +3,8 @@ using Saga.Common;
 namespace flowgraph.nodes.saga.battle
 {
     [System.Serializable]
-    [FlowgraphInput(@"Sync", (AnchorType) 0)]
-    [FlowgraphOutput(@"Sync", (AnchorType) 0)]
+    [FlowgraphInput(@"Sync", AnchorType.Default)]
+    [FlowgraphOutput(@"Sync", AnchorType.Default)]
     public class DecreaseCooldown : Node
     {
         public Relation relation;

@@ -2,8 +2,8 @@ using UnityEngine;
 
 namespace flowgraph.nodes.saga.battle
 {
-    [FlowgraphOutput(@"Sync", (AnchorType) 0)]
-    [FlowgraphInput(@"Sync", (AnchorType) 0)]
+    [FlowgraphOutput(@"Sync", AnchorType.Default)]
+    [FlowgraphInput(@"Sync", AnchorType.Default)]
     public class DisableAutoFight : Node
     {
         public DisableAutoFight()

@@ -2,8 +2,8 @@ using UnityEngine;
 
 namespace flowgraph.nodes.saga.battle
 {
-    [FlowgraphInput(@"Sync", (AnchorType) 0)]
-    [FlowgraphOutput(@"Sync", (AnchorType) 0)]
+    [FlowgraphInput(@"Sync", AnchorType.Default)]
+    [FlowgraphOutput(@"Sync", AnchorType.Default)]
     public class EnablePlayerInput : Node
     {
         public EnablePlayerInput()

@@ -5,7 +5,7 @@ using Object = UnityEngine.Object;
 namespace flowgraph.nodes.saga.battle
 {
     [System.Serializable]
-    [FlowgraphInput(@"Sync", (AnchorType) 0)]
+    [FlowgraphInput(@"Sync", AnchorType.Default)]
     public class ExitBattle : Node
     {
         public BattleCompletionState state;

@@ -3,11 +3,11 @@ using UnityEngine;
 
 namespace flowgraph.nodes.saga.battle
 {
-    [FlowgraphInput(@"Sync", (AnchorType) 0)]
-    [FlowgraphOutput(@"caster", (AnchorType) 7)]
-    [FlowgraphOutput(@"skill", (AnchorType) 7)]
-    [FlowgraphOutput(@"OnFound", (AnchorType) 2)]
-    [FlowgraphOutput(@"OnNotFound", (AnchorType) 2)]
+    [FlowgraphInput(@"Sync", AnchorType.Default)]
+    [FlowgraphOutput(@"caster", AnchorType.Other)]
+    [FlowgraphOutput(@"skill", AnchorType.Other)]
+    [FlowgraphOutput(@"OnFound", AnchorType.Event)]
+    [FlowgraphOutput(@"OnNotFound", AnchorType.Event)]
     public class FindCaster : Node
     {
         public Relation casterRelation;

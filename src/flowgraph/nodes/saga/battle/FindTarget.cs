@@ -3,14 +3,14 @@ using UnityEngine;
 
 namespace flowgraph.nodes.saga.battle
 {
-    [FlowgraphInput(@"Sync", (AnchorType) 0)]
-    [FlowgraphInput(@"Unit", (AnchorType) 7)]
-    [FlowgraphInput(@"skill", (AnchorType) 7)]
-    [FlowgraphOutput(@"target", (AnchorType) 7)]
-    [FlowgraphOutput(@"caster", (AnchorType) 7)]
-    [FlowgraphOutput(@"skill", (AnchorType) 7)]
-    [FlowgraphOutput(@"OnFound", (AnchorType) 2)]
-    [FlowgraphOutput(@"OnNotFound", (AnchorType) 2)]
+    [FlowgraphInput(@"Sync", AnchorType.Default)]
+    [FlowgraphInput(@"Unit", AnchorType.Other)]
+    [FlowgraphInput(@"skill", AnchorType.Other)]
+    [FlowgraphOutput(@"target", AnchorType.Other)]
+    [FlowgraphOutput(@"caster", AnchorType.Other)]
+    [FlowgraphOutput(@"skill", AnchorType.Other)]
+    [FlowgraphOutput(@"OnFound", AnchorType.Event)]
+    [FlowgraphOutput(@"OnNotFound", AnchorType.Event)]
     public class FindTarget : Node
     {
         public bool anyIfNone = true;

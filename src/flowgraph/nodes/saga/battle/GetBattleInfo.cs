@@ -3,16 +3,16 @@ using UnityEngine;
 
 namespace flowgraph.nodes.saga.battle
 {
-    [FlowgraphInput(@"Sync", (AnchorType) 0)]
-    [FlowgraphInput(@"battleInfo", (AnchorType) 7)]
-    [FlowgraphOutput(@"playerName", (AnchorType) 5)]
-    [FlowgraphOutput(@"playerId", (AnchorType) 5)]
-    [FlowgraphOutput(@"playerLevel", (AnchorType) 4)]
-    [FlowgraphOutput(@"enemyName", (AnchorType) 5)]
-    [FlowgraphOutput(@"enemyId", (AnchorType) 5)]
-    [FlowgraphOutput(@"enemyLevel", (AnchorType) 4)]
-    [FlowgraphOutput(@"OnValid", (AnchorType) 2)]
-    [FlowgraphOutput(@"OnInvalid", (AnchorType) 2)]
+    [FlowgraphInput(@"Sync", AnchorType.Default)]
+    [FlowgraphInput(@"battleInfo", AnchorType.Other)]
+    [FlowgraphOutput(@"playerName", AnchorType.String)]
+    [FlowgraphOutput(@"playerId", AnchorType.String)]
+    [FlowgraphOutput(@"playerLevel", AnchorType.Integer)]
+    [FlowgraphOutput(@"enemyName", AnchorType.String)]
+    [FlowgraphOutput(@"enemyId", AnchorType.String)]
+    [FlowgraphOutput(@"enemyLevel", AnchorType.Integer)]
+    [FlowgraphOutput(@"OnValid", AnchorType.Event)]
+    [FlowgraphOutput(@"OnInvalid", AnchorType.Event)]
     [FlowgraphNode("GetBattleInfo")]
     public class GetBattleInfo : Node
     {

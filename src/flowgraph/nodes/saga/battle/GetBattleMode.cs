@@ -2,14 +2,14 @@ using Saga.Common;
 
 namespace flowgraph.nodes.saga.battle
 {
-    [FlowgraphInput(@"Sync", (AnchorType) 0)]
-    [FlowgraphInput(@"battleInfo", (AnchorType) 7)]
-    [FlowgraphOutput(@"OnPVA", (AnchorType) 2)]
-    [FlowgraphOutput(@"OnPVE", (AnchorType) 2)]
-    [FlowgraphOutput(@"Sync", (AnchorType) 0)]
-    [FlowgraphOutput(@"OnPVP", (AnchorType) 2)]
-    [FlowgraphOutput(@"battleInfo", (AnchorType) 7)]
-    [FlowgraphOutput(@"OnError", (AnchorType) 2)]
+    [FlowgraphInput(@"Sync", AnchorType.Default)]
+    [FlowgraphInput(@"battleInfo", AnchorType.Other)]
+    [FlowgraphOutput(@"OnPVA", AnchorType.Event)]
+    [FlowgraphOutput(@"OnPVE", AnchorType.Event)]
+    [FlowgraphOutput(@"Sync", AnchorType.Default)]
+    [FlowgraphOutput(@"OnPVP", AnchorType.Event)]
+    [FlowgraphOutput(@"battleInfo", AnchorType.Other)]
+    [FlowgraphOutput(@"OnError", AnchorType.Event)]
     [FlowgraphNode("Get battle mode")]
     public class GetBattleMode : Node
     {

@@ -2,9 +2,9 @@ using Saga.Common;
 
 namespace flowgraph.nodes.saga.battle
 {
-    [FlowgraphInput(@"Sync", (AnchorType) 0)]
-    [FlowgraphOutput(@"OnHostile", (AnchorType) 2)]
-    [FlowgraphOutput(@"OnFriendly", (AnchorType) 2)]
+    [FlowgraphInput(@"Sync", AnchorType.Default)]
+    [FlowgraphOutput(@"OnHostile", AnchorType.Event)]
+    [FlowgraphOutput(@"OnFriendly", AnchorType.Event)]
     public class GetTurn : Node
     {
         public GetTurn()

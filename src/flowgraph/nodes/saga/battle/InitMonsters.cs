@@ -3,9 +3,9 @@ using UnityEngine;
 
 namespace flowgraph.nodes.saga.battle
 {
-    [FlowgraphInput(@"Sync", (AnchorType) 0)]
-    [FlowgraphInput(@"Monsters", (AnchorType) 8)]
-    [FlowgraphOutput(@"Sync", (AnchorType) 2)]
+    [FlowgraphInput(@"Sync", AnchorType.Default)]
+    [FlowgraphInput(@"Monsters", AnchorType.Array)]
+    [FlowgraphOutput(@"Sync", AnchorType.Event)]
     [FlowgraphNode("Init monsters")]
     public class InitMonsters : Node
     {

@@ -5,16 +5,16 @@ using Object = UnityEngine.Object;
 
 namespace flowgraph.nodes.saga.battle
 {
-    [FlowgraphInput(@"Sync", (AnchorType) 0)]
-    [FlowgraphOutput(@"OnError", (AnchorType) 2)]
-    [FlowgraphOutput(@"playerId", (AnchorType) 5)]
-    [FlowgraphOutput(@"questId", (AnchorType) 5)]
-    [FlowgraphOutput(@"encounterId", (AnchorType) 5)]
-    [FlowgraphOutput(@"currentFloor", (AnchorType) 4)]
-    [FlowgraphOutput(@"Sync", (AnchorType) 0)]
-    [FlowgraphOutput(@"units", (AnchorType) 8)]
-    [FlowgraphOutput(@"items", (AnchorType) 8)]
-    [FlowgraphInput(@"battleInfo", (AnchorType) 7)]
+    [FlowgraphInput(@"Sync", AnchorType.Default)]
+    [FlowgraphOutput(@"OnError", AnchorType.Event)]
+    [FlowgraphOutput(@"playerId", AnchorType.String)]
+    [FlowgraphOutput(@"questId", AnchorType.String)]
+    [FlowgraphOutput(@"encounterId", AnchorType.String)]
+    [FlowgraphOutput(@"currentFloor", AnchorType.Integer)]
+    [FlowgraphOutput(@"Sync", AnchorType.Default)]
+    [FlowgraphOutput(@"units", AnchorType.Array)]
+    [FlowgraphOutput(@"items", AnchorType.Array)]
+    [FlowgraphInput(@"battleInfo", AnchorType.Other)]
     [FlowgraphNode("Init PvE battle")]
     public class InitPvEBattle : Node
     {

@@ -3,13 +3,13 @@ using UnityEngine;
 
 namespace flowgraph.nodes.saga.battle
 {
-    [FlowgraphInput(@"Sync", (AnchorType) 0)]
-    [FlowgraphOutput(@"Sync", (AnchorType) 0)]
-    [FlowgraphOutput(@"playerUnits", (AnchorType) 8)]
-    [FlowgraphOutput(@"enemyUnits", (AnchorType) 8)]
-    [FlowgraphOutput(@"playerItems", (AnchorType) 8)]
-    [FlowgraphOutput(@"enemyItems", (AnchorType) 8)]
-    [FlowgraphInput(@"battleInfo", (AnchorType) 7)]
+    [FlowgraphInput(@"Sync", AnchorType.Default)]
+    [FlowgraphOutput(@"Sync", AnchorType.Default)]
+    [FlowgraphOutput(@"playerUnits", AnchorType.Array)]
+    [FlowgraphOutput(@"enemyUnits", AnchorType.Array)]
+    [FlowgraphOutput(@"playerItems", AnchorType.Array)]
+    [FlowgraphOutput(@"enemyItems", AnchorType.Array)]
+    [FlowgraphInput(@"battleInfo", AnchorType.Other)]
     [FlowgraphNode("Init PvP battle")]
     public class InitPvPBattle : Node
     {

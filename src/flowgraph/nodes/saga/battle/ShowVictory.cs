@@ -4,8 +4,8 @@ using UnityEngine;
 namespace flowgraph.nodes.saga.battle
 {
     [System.Serializable]
-	[FlowgraphInput(@"Sync", (AnchorType) 0)]
-	[FlowgraphOutput(@"OnFinished", (AnchorType) 2)]
+	[FlowgraphInput(@"Sync", AnchorType.Default)]
+	[FlowgraphOutput(@"OnFinished", AnchorType.Event)]
 	public class ShowVictory : Node
 	{
         public ShowVictory()			{

@@ -2,8 +2,8 @@ using UnityEngine;
 
 namespace flowgraph.nodes.saga.cloud
 {
-	[System.Serializable, FlowgraphInput("Sync", CAT.ACTION), FlowgraphOutput("OnFinished", CAT.SIGNAL), FlowgraphOutput("OnFailed", CAT.SIGNAL),
-		FlowgraphOutput("Result", CAT.DATA)]
+	[System.Serializable, FlowgraphInput("Sync", AnchorType.Default), FlowgraphOutput("OnFinished", AnchorType.Event), FlowgraphOutput("OnFailed", AnchorType.Event),
+		FlowgraphOutput("Result", AnchorType.Other)]
 	public class RequestBattleWonWithData : Node 
 	{
 		public RequestBattleWonWithData () { }

@@ -2,7 +2,7 @@ using UnityEngine;
 
 namespace flowgraph.nodes.saga.cloud
 {
-	[System.Serializable, FlowgraphOutput("OnFinished", CAT.SIGNAL), FlowgraphInput("Sync", CAT.ACTION), FlowgraphOutput("OnFailed", CAT.SIGNAL)]
+	[System.Serializable, FlowgraphOutput("OnFinished", AnchorType.Event), FlowgraphInput("Sync", AnchorType.Default), FlowgraphOutput("OnFailed", AnchorType.Event)]
 	public class RequestLeaveQuest : Node 
 	{
 		public RequestLeaveQuest () { }

@@ -3,8 +3,8 @@ using Saga.Database.Entities;
 
 namespace flowgraph.nodes.saga.cloud
 {
-	[FlowgraphOutput("playerLevel", CAT.INT), FlowgraphInput("Sync", CAT.ACTION), FlowgraphOutput("playerAvatarUrl", CAT.STRING), FlowgraphOutput("playerId", CAT.STRING),
-		FlowgraphInput("userId", CAT.STRING), FlowgraphOutput("OnFinished", CAT.SIGNAL), FlowgraphOutput("OnFailed", CAT.SIGNAL)]
+	[FlowgraphOutput("playerLevel", AnchorType.Integer), FlowgraphInput("Sync", AnchorType.Default), FlowgraphOutput("playerAvatarUrl", AnchorType.String), FlowgraphOutput("playerId", AnchorType.String),
+		FlowgraphInput("userId", AnchorType.String), FlowgraphOutput("OnFinished", AnchorType.Event), FlowgraphOutput("OnFailed", AnchorType.Event)]
 	public class RequestPlayerInfoByUserId : Node 
 	{
 		public RequestPlayerInfoByUserId () {}

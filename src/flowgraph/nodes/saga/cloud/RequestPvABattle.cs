@@ -1,8 +1,8 @@
 using UnityEngine;
 
 namespace flowgraph.nodes.saga.cloud {
-	[FlowgraphInput("Sync", CAT.ACTION), FlowgraphInput("playerId", CAT.STRING), FlowgraphOutput("OnFinished", CAT.SIGNAL), FlowgraphOutput("battleInfo", CAT.DATA),
-		FlowgraphOutput("OnFailed", CAT.SIGNAL)]
+	[FlowgraphInput("Sync", AnchorType.Default), FlowgraphInput("playerId", AnchorType.String), FlowgraphOutput("OnFinished", AnchorType.Event), FlowgraphOutput("battleInfo", AnchorType.Other),
+		FlowgraphOutput("OnFailed", AnchorType.Event)]
 	public class RequestPvABattle : Node {
 
 		public RequestPvABattle () {}

@@ -1,6 +1,6 @@
 namespace flowgraph.nodes.saga.cloud {
-	[FlowgraphInput("Sync", CAT.ACTION), FlowgraphInput("invaderPlayerId", CAT.STRING), FlowgraphInput("targetPlayerId", CAT.STRING), FlowgraphOutput("OnFinished", CAT.SIGNAL),
-		FlowgraphOutput("battleInfo", CAT.DATA), FlowgraphOutput("OnFailed", CAT.SIGNAL)]
+	[FlowgraphInput("Sync", AnchorType.Default), FlowgraphInput("invaderPlayerId", AnchorType.String), FlowgraphInput("targetPlayerId", AnchorType.String), FlowgraphOutput("OnFinished", AnchorType.Event),
+		FlowgraphOutput("battleInfo", AnchorType.Other), FlowgraphOutput("OnFailed", AnchorType.Event)]
 	public class RequestPvPBattle : Node {
 
 		public RequestPvPBattle () {}

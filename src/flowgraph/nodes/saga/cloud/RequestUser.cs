@@ -2,8 +2,8 @@ using Saga.App42Web;
 using Saga.Database.Entities;
 
 namespace flowgraph.nodes.saga.cloud {
-	[FlowgraphOutput("userId", CAT.STRING), FlowgraphOutput("OnFailed", CAT.SIGNAL), FlowgraphOutput("OnFinished", CAT.SIGNAL), FlowgraphInput("userName", CAT.STRING),
-		FlowgraphInput("Sync", CAT.ACTION), FlowgraphOutput("userName", CAT.STRING)]
+	[FlowgraphOutput("userId", AnchorType.String), FlowgraphOutput("OnFailed", AnchorType.Event), FlowgraphOutput("OnFinished", AnchorType.Event), FlowgraphInput("userName", AnchorType.String),
+		FlowgraphInput("Sync", AnchorType.Default), FlowgraphOutput("userName", AnchorType.String)]
 	public class RequestUser : Node {
 		public RequestUser() { }
 		public void Sync() { start(); }

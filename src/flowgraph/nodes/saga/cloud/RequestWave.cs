@@ -1,9 +1,9 @@
 using UnityEngine;
 
 namespace flowgraph.nodes.saga.cloud {
-	[FlowgraphInput("playerId", CAT.STRING), FlowgraphInput("floorIndex", CAT.INT), FlowgraphInput("Sync", CAT.ACTION), FlowgraphOutput("OnFailed", CAT.SIGNAL),
-		FlowgraphInput("waveIndex", CAT.INT), FlowgraphOutput("OnFinished", CAT.SIGNAL), FlowgraphInput("encounterId", CAT.STRING), FlowgraphOutput("isBoss", CAT.BOOL),
-		FlowgraphInput("questId", CAT.STRING), FlowgraphOutput("monsters", CAT.JSON), FlowgraphOutput("isLast", CAT.BOOL)]
+	[FlowgraphInput("playerId", AnchorType.String), FlowgraphInput("floorIndex", AnchorType.Integer), FlowgraphInput("Sync", AnchorType.Default), FlowgraphOutput("OnFailed", AnchorType.Event),
+		FlowgraphInput("waveIndex", AnchorType.Integer), FlowgraphOutput("OnFinished", AnchorType.Event), FlowgraphInput("encounterId", AnchorType.String), FlowgraphOutput("isBoss", AnchorType.Bool),
+		FlowgraphInput("questId", AnchorType.String), FlowgraphOutput("monsters", AnchorType.Array), FlowgraphOutput("isLast", AnchorType.Bool)]
 	public class RequestWave : Node {
 	
 		public RequestWave () {}

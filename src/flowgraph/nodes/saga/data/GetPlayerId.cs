@@ -3,7 +3,7 @@ using UnityEngine;
 namespace flowgraph.nodes.saga.data
 {
 	[System.Serializable]
-	[FlowgraphOutput("OnSuccess", CAT.SIGNAL), FlowgraphInput("Sync", CAT.ACTION), FlowgraphOutput("OnFailed", CAT.SIGNAL), FlowgraphOutput("playerId", CAT.STRING)]
+	[FlowgraphOutput("OnSuccess", AnchorType.Event), FlowgraphInput("Sync", AnchorType.Default), FlowgraphOutput("OnFailed", AnchorType.Event), FlowgraphOutput("playerId", AnchorType.String)]
 	public class GetPlayerId : Node 
 	{
 		public GetPlayerId () { }

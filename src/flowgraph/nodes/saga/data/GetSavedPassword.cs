@@ -1,8 +1,8 @@
 using UnityEngine;
 
 namespace flowgraph.nodes.saga.data {
-	[System.Serializable, FlowgraphInput("Sync", CAT.ACTION), FlowgraphOutput("OnSuccess", CAT.SIGNAL), FlowgraphOutput("playerId", CAT.DATA), 
-		FlowgraphOutput("OnFailed", CAT.SIGNAL)]
+	[System.Serializable, FlowgraphInput("Sync", AnchorType.Default), FlowgraphOutput("OnSuccess", AnchorType.Event), FlowgraphOutput("playerId", AnchorType.Other), 
+		FlowgraphOutput("OnFailed", AnchorType.Event)]
 	public class GetSavedPassword : Node {
 
 		public GetSavedPassword () { }

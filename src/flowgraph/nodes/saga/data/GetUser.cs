@@ -1,8 +1,8 @@
 using UnityEngine;
 
 namespace flowgraph.nodes.saga.data {
-	[System.Serializable, FlowgraphOutput("userName", CAT.STRING), FlowgraphInput("Sync", CAT.ACTION), FlowgraphOutput("Sync", CAT.ACTION), FlowgraphOutput("userId", CAT.STRING), 
-		FlowgraphOutput("userPass", CAT.STRING)]
+	[System.Serializable, FlowgraphOutput("userName", AnchorType.String), FlowgraphInput("Sync", AnchorType.Default), FlowgraphOutput("Sync", AnchorType.Default), FlowgraphOutput("userId", AnchorType.String), 
+		FlowgraphOutput("userPass", AnchorType.String)]
 	public class GetUser : Node
 	{
 		public GetUser () { }

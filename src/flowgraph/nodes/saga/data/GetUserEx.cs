@@ -1,8 +1,8 @@
 using UnityEngine;
 
 namespace flowgraph.nodes.saga.data {
-	[System.Serializable, FlowgraphOutput("userPass", CAT.STRING), FlowgraphOutput("OnNewUser", CAT.SIGNAL), FlowgraphOutput("userName", CAT.STRING), FlowgraphInput("Sync", CAT.ACTION),
-		FlowgraphOutput("OnOldUser", CAT.SIGNAL)]
+	[System.Serializable, FlowgraphOutput("userPass", AnchorType.String), FlowgraphOutput("OnNewUser", AnchorType.Event), FlowgraphOutput("userName", AnchorType.String), FlowgraphInput("Sync", AnchorType.Default),
+		FlowgraphOutput("OnOldUser", AnchorType.Event)]
 	public class GetUserEx : Node {
 
 		public GetUserEx () { }

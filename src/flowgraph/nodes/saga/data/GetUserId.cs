@@ -1,7 +1,7 @@
 using UnityEngine;
 
 namespace flowgraph.nodes.saga.data {
-	[System.Serializable, FlowgraphOutput("OnFailed", CAT.SIGNAL), FlowgraphOutput("userId", CAT.DATA), FlowgraphOutput("OnSuccess", CAT.SIGNAL), FlowgraphInput("Sync", CAT.ACTION)]
+	[System.Serializable, FlowgraphOutput("OnFailed", AnchorType.Event), FlowgraphOutput("userId", AnchorType.Other), FlowgraphOutput("OnSuccess", AnchorType.Event), FlowgraphInput("Sync", AnchorType.Default)]
 	public class GetUserId : Node {
 
 		public GetUserId () { }

@@ -1,5 +1,5 @@
 namespace flowgraph.nodes.saga.data {
-	[System.Serializable, FlowgraphNode("SetOrUpdateServerInfo"), FlowgraphInput("serverInfo", CAT.DATA), FlowgraphInput("Sync", CAT.ACTION), FlowgraphOutput("Sync", CAT.ACTION)]
+	[System.Serializable, FlowgraphNode("SetOrUpdateServerInfo"), FlowgraphInput("serverInfo", AnchorType.Other), FlowgraphInput("Sync", AnchorType.Default), FlowgraphOutput("Sync", AnchorType.Default)]
 	public class SetOrUpdateServerInfo : Node {
 
 		public void Sync() {

@@ -2,7 +2,7 @@ using UnityEngine;
 
 namespace flowgraph.nodes.saga.data
 {
-	[System.Serializable, FlowgraphInput("Sync", CAT.ACTION), FlowgraphOutput("Sync", CAT.SIGNAL), FlowgraphInput("playerId", CAT.STRING)]
+	[System.Serializable, FlowgraphInput("Sync", AnchorType.Default), FlowgraphOutput("Sync", AnchorType.Event), FlowgraphInput("playerId", AnchorType.String)]
 	public class SetPlayerId : Node 
 	{
 		public SetPlayerId () { }

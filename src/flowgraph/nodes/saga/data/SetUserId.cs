@@ -1,7 +1,7 @@
 using UnityEngine;
 
 namespace flowgraph.nodes.saga.data {
-	[System.Serializable, FlowgraphInput("Sync", CAT.ACTION), FlowgraphInput("userId", CAT.STRING), FlowgraphOutput("Sync", CAT.SIGNAL)]
+	[System.Serializable, FlowgraphInput("Sync", AnchorType.Default), FlowgraphInput("userId", AnchorType.String), FlowgraphOutput("Sync", AnchorType.Event)]
 	public class SetUserId : Node {
 
 		public SetUserId () { }

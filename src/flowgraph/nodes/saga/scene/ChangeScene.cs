@@ -3,7 +3,7 @@ using System.Reflection;
 
 namespace flowgraph.nodes.saga.scene
 {
-	[System.Serializable, FlowgraphInput("Sync", CAT.ACTION), FlowgraphOutput("OnSceneNotFound", CAT.SIGNAL)]
+	[System.Serializable, FlowgraphInput("Sync", AnchorType.Default), FlowgraphOutput("OnSceneNotFound", AnchorType.Event)]
 	public class ChangeScene : Node 
 	{
 		public ESceneIDs sceneId;

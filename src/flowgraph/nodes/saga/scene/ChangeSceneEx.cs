@@ -3,7 +3,7 @@ using System.Reflection;
 
 namespace flowgraph.nodes.saga.scene
 {
-	[System.Serializable, FlowgraphInput("Sync", CAT.ACTION), FlowgraphInput("data", CAT.DATA), FlowgraphOutput("OnSceneNotFound", CAT.SIGNAL)]
+	[System.Serializable, FlowgraphInput("Sync", AnchorType.Default), FlowgraphInput("data", AnchorType.Other), FlowgraphOutput("OnSceneNotFound", AnchorType.Event)]
 	public class ChangeSceneEx : Node 
 	{
 		public ESceneIDs sceneId;

@@ -3,7 +3,7 @@ using System.Reflection;
 
 namespace flowgraph.nodes.saga.tutorial
 {
-	[System.Serializable, FlowgraphInput("Sync", CAT.ACTION), FlowgraphInput("sceneData", CAT.DATA), FlowgraphOutput("Sync", CAT.SIGNAL)]
+	[System.Serializable, FlowgraphInput("Sync", AnchorType.Default), FlowgraphInput("sceneData", AnchorType.Other), FlowgraphOutput("Sync", AnchorType.Event)]
 	public class ChangeSceneExTutorial : Node 
 	{
 		public ESceneIDs sceneId;

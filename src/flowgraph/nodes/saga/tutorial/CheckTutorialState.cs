@@ -1,7 +1,7 @@
 using UnityEngine;
 namespace flowgraph.nodes.saga.tutorial
 {
-	[System.Serializable, FlowgraphInput("Sync", CAT.ACTION), FlowgraphOutput("OnActive", CAT.SIGNAL), FlowgraphOutput("OnInactive", CAT.SIGNAL)]
+	[System.Serializable, FlowgraphInput("Sync", AnchorType.Default), FlowgraphOutput("OnActive", AnchorType.Event), FlowgraphOutput("OnInactive", AnchorType.Event)]
 	public class CheckTutorialState : Node 
 	{
 		public TutorialStep from;

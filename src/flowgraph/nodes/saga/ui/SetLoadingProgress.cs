@@ -1,9 +1,7 @@
 using UnityEngine;
 
-using FG = flowgraph;
-
 namespace flowgraph.nodes.saga.ui {
-	[System.Serializable, FlowgraphInput("Sync", CAT.ACTION)]
+	[System.Serializable, FlowgraphInput("Sync", AnchorType.Default)]
 	public class SetLoadingProgress : Node {	
 		public float newRatio;
 		public bool hide;

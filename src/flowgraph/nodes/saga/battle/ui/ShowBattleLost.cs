@@ -1,5 +1,5 @@
 namespace flowgraph.nodes.saga.battle.ui {
-	[System.Serializable, FlowgraphInput("Sync", CAT.ACTION), FlowgraphOutput("OnOk", CAT.SIGNAL), FlowgraphOutput("OnRestart", CAT.SIGNAL)]
+	[System.Serializable, FlowgraphInput("Sync", AnchorType.Default), FlowgraphOutput("OnOk", AnchorType.Event), FlowgraphOutput("OnRestart", AnchorType.Event)]
 	public class ShowBattleLost : Node {
 		public ShowBattleLost() { }
 		public void Sync() { BattleController.Instance.battlePanel.showBattleLost(() => SyncVia("OnOk"), () => SyncVia("OnRestart")); }
