@@ -1,4 +1,4 @@
-// Namespaces that first-commit files import without using a type from them.
+// Namespaces that files import without using a type from them.
 namespace Saga.Database.Utils
 {
 	internal static class NamespaceAnchor { }

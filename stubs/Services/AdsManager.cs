@@ -4,7 +4,7 @@ using System;
 using System.Collections.Generic;
 
 // The kinds of rewarded video. Int constants rather than an enum: the game also passes
-// the value to DBInput, which unboxes it with (int)value (GAPS.md b3).
+// the value to DBInput, which unboxes it with (int)value.
 public static class RewardingVideoType
 {
 	public const int IAPShopFreeGems = 0;

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Saga.Tests
 {
-	// D12: the mercenaries chamber, its rows and tier tabs, through the server stand-in.
+	// The mercenaries chamber, its rows and tier tabs, through the server stand-in.
 	public class MercenariesTests : IDisposable
 	{
 		const string Mercs = "{\"33\": {\"timeLeft\": 2500, \"mercs\": ["

@@ -136,7 +136,7 @@ namespace Saga.Tests
 		}
 	}
 
-	// D11: the premium shop through the server stand-in, the billing stand-in and the ads stand-in.
+	// The premium shop through the server stand-in, the billing stand-in and the ads stand-in.
 	public class ShopTests : IDisposable
 	{
 		const string Packs = "\"39\": {\"gems\": [{\"sku\": \"gems10\", \"gems\": 10, \"cost\": 0}, {\"sku\": \"gems100\", \"gems\": 100, \"cost\": 1.99, \"currency\": \"USD\"}], \"hmt\": 2}";

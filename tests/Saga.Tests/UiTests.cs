@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Saga.Tests
 {
-	// C1, C3, C5, C6, C7, C9: small components driven through the engine stand-in.
+	// Small components driven through the engine stand-in.
 	public class UiTests
 	{
 		static readonly Color Grey = new Color(0.5f, 0.5f, 0.5f, 1f);

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Saga.Tests
 {
-	// D1-D6: the 002 widgets driven by the engine stand-in's frame loop, mouse and keys.
+	// The widgets driven by the engine stand-in's frame loop, mouse and keys.
 	public class WidgetTests
 	{
 		public WidgetTests()
