@@ -66,24 +66,24 @@ public class DialogController : MonoBehaviour
         List<Dialog> ofType = dialogs.FindAll(x => x.trigger == trigger && x.active == true);
         foreach(Dialog dialog in ofType)
         {
-            bool  trigggered = true;
+            bool triggered = true;
             if(dialog.probability == 1.0f || (dialog.probability < 1.0f && dialog.probability >= UnityEngine.Random.value))
             {
                 foreach(IDialogCondition condition in dialog.conditions)
                 {
                     if(!condition.evaluate())
                     {
-                        trigggered = false;
+                        triggered = false;
                         break;
                     }
                 }
             }
             else
             {
-                trigggered = false;
+                triggered = false;
             }
 
-            if(trigggered)
+            if(triggered)
             {
                 return dialog;
             }
@@ -98,24 +98,24 @@ public class DialogController : MonoBehaviour
         List<Dialog> ofType = dialogs.FindAll(x => x.trigger == trigger && x.active == true);
         foreach(Dialog dialog in ofType)
         {
-            bool trigggered = true;
+            bool triggered = true;
             if(dialog.probability == 1.0f || (dialog.probability < 1.0f && dialog.probability >= UnityEngine.Random.value))
             {
                 foreach(IDialogCondition condition in dialog.conditions)
                 {
                     if(!condition.evaluate())
                     {
-                        trigggered = false;
+                        triggered = false;
                         break;
                     }
                 }
             }
             else
             {
-                trigggered = false;
+                triggered = false;
             }
 
-            if(trigggered)
+            if(triggered)
             {
                 result.Add(dialog);
             }
@@ -146,7 +146,7 @@ public class DialogController : MonoBehaviour
     {
         currentDialogAction = null;
         currentDialogActionIndex++;
-        IDialogAction nextAction = getCurentDialogAction();
+        IDialogAction nextAction = getCurrentDialogAction();
         executeDialogAction(nextAction);
     }
 
@@ -387,8 +387,8 @@ public class DialogController : MonoBehaviour
         this.relation = Relation.None;
         this.target = null;
 
-        List<Dialog> dialogs = checkTriggerAll(DialogTrigger.Start);
-        foreach(Dialog dialog in dialogs)
+        List<Dialog> startDialogs = checkTriggerAll(DialogTrigger.Start);
+        foreach(Dialog dialog in startDialogs)
         {
             dialogsToStart.Add(dialog);
         }
@@ -411,7 +411,7 @@ public class DialogController : MonoBehaviour
         return dialogs.Find(x => x.id == id);
     }
 
-    public IDialogAction getCurentDialogAction()
+    public IDialogAction getCurrentDialogAction()
     {
         if(currentDialogActionIndex < currentDialog.actions.Count)
         {
@@ -430,7 +430,7 @@ public class DialogController : MonoBehaviour
             currentDialogActionIndex = 0;
             if(dialog.actions.Count > 0)
             {
-                IDialogAction action = getCurentDialogAction();
+                IDialogAction action = getCurrentDialogAction();
                 if(action != null)
                 {
                     OnDialogStarted(currentDialog);
@@ -452,8 +452,7 @@ public class DialogController : MonoBehaviour
     {
         if(action != null)
         {
-            float rnd = UnityEngine.Random.value;
-            if(rnd <= action.probability)
+            if(UnityEngine.Random.value <= action.probability)
             {
                 currentDialogAction = action;
                 action.Start();
@@ -461,7 +460,7 @@ public class DialogController : MonoBehaviour
             else
             {
                 currentDialogActionIndex++;
-                executeDialogAction(getCurentDialogAction());
+                executeDialogAction(getCurrentDialogAction());
             }
         }
         else
@@ -481,7 +480,7 @@ public class DialogController : MonoBehaviour
         while(itemsToEnable.Count > 0)
         {
             ContainerWithEvaluate containerEvaluate = itemsToEnable[0];
-            Container container = containerEvaluate.c;
+            Container container = containerEvaluate.container;
             if(container  is Dialog)
             {
                 Dialog dialog = container as Dialog;
@@ -492,17 +491,17 @@ public class DialogController : MonoBehaviour
                     {
                         if(containerEvaluate.evaluate)
                         {
-                            bool trigggered = true;
+                            bool triggered = true;
                             foreach(IDialogCondition condition in dialog.conditions)
                             {
                                 if(!condition.evaluate())
                                 {
-                                    trigggered = false;
+                                    triggered = false;
                                     break;
                                 }
                             }
 
-                            if(trigggered)
+                            if(triggered)
                             {
                                 dialogsToStart.Add(dialog);
                             }
@@ -514,17 +513,17 @@ public class DialogController : MonoBehaviour
                     }
                     else if(containerEvaluate.evaluate)
                     {
-                        bool trigggered = true;
+                        bool triggered = true;
                         foreach(IDialogCondition condition in dialog.conditions)
                         {
                             if(!condition.evaluate())
                             {
-                                trigggered = false;
+                                triggered = false;
                                 break;
                             }
                         }
 
-                        if(trigggered)
+                        if(triggered)
                         {
                             dialogsToStart.Add(dialog);
                         }
@@ -553,12 +552,12 @@ public class DialogController : MonoBehaviour
 
     public class ContainerWithEvaluate
     {
-        public Container c;
+        public Container container;
         public bool evaluate;
 
-        public ContainerWithEvaluate(Container c, bool evaluate)
+        public ContainerWithEvaluate(Container container, bool evaluate)
         {
-            this.c = c;
+            this.container = container;
             this.evaluate = evaluate;
         }
     }
@@ -629,8 +628,8 @@ public class DialogController : MonoBehaviour
                                     string questId = elementC.GetAttribute("questId");
                                     DialogConditionOperator operatorValue = IDialogCondition.readOperator(elementC, DialogConditionOperator.Equal, attributeName: "op");
 
-                                    bool exists = BattleController.Instance.battle.SubQuestId == questId;
-                                    triggered = IDialogCondition.evaluateValue(exists, expectedValue: true, op: operatorValue);
+                                    bool questMatches = BattleController.Instance.battle.SubQuestId == questId;
+                                    triggered = IDialogCondition.evaluateValue(questMatches, expectedValue: true, op: operatorValue);
                                     if(!triggered)
                                     {
                                         break;
