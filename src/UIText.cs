@@ -33,7 +33,7 @@ public class UIText : UISpawner
 				continue;
 			}
 
-			int index = (int)c - (int)'0';
+			int index = c - '0';
 			if (index >= 0 && index <= 10)
 			{
 				Image image = spawn<Image>(true);

@@ -67,14 +67,14 @@ namespace flowgraph.nodes.cloud
             {
                 if (response != null)
                 {
-                    setValue("Result", (object)response);
+                    setValue("Result", response);
                     end();
                     SyncVia("OnSuccess");
                 }
             }
         }
 
-        public void OnException(System.Exception exeption)
+        public void OnException(System.Exception exception)
         {
             if (isRunning)
             {

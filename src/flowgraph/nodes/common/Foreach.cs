@@ -70,7 +70,7 @@ namespace flowgraph.nodes.common
 		{
 			if (isRunning) {
 				if(totalElements>0)
-					return UnityEngine.Mathf.Clamp01((float)UnityEngine.Mathf.Round(currentElement) / (float)UnityEngine.Mathf.Round(totalElements));
+					return UnityEngine.Mathf.Clamp01(UnityEngine.Mathf.Round(currentElement) / UnityEngine.Mathf.Round(totalElements));
 			}
 
 			return float.NegativeInfinity;

@@ -19,7 +19,7 @@ namespace flowgraph.nodes.common
 		public void Sync(){
 
 			Debug.Log ("USER JOINED");
-			object item = getInputValue ("Item",null) as object;
+			object item = getInputValue ("Item",null);
 
 			queue.Enqueue (item);
 
@@ -34,8 +34,7 @@ namespace flowgraph.nodes.common
 
 			if (queue.Count > 0) {
 				
-				object o = queue.Dequeue ();
-				setValue ("Item", (object)o);
+				setValue ("Item", queue.Dequeue ());
 				SyncVia ("Sync");
 
 			} else {

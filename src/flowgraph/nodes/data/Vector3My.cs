@@ -14,13 +14,13 @@ namespace flowgraph.nodes.data
 		public override object getValue(string name){
 
 			if (name == "X") {
-				return (float)value.x;
+				return value.x;
 			}
 			else if (name == "Y") {
-				return (float)value.y;
+				return value.y;
 			}
 			else if (name == "Z"){
-				return (float)value.z;
+				return value.z;
 			}
 
 			return value;

@@ -32,7 +32,7 @@ namespace flowgraph.nodes.saga.animation
 			base.start();
 				
 			fader = FadeScreenAnimation.find( faderName);
-			if (!!fader)
+			if (fader)
 			{
 				faderTag = Time.realtimeSinceStartup.ToString();
 				fader.startFadeFromTo(from,to,time,null,OnFinished,faderTag);
@@ -54,7 +54,7 @@ namespace flowgraph.nodes.saga.animation
 
 		public override void end()
 		{
-			if (!!fader)
+			if (fader)
 			{
 				fader.OnFinished -= OnFinished;
 			}
@@ -63,7 +63,7 @@ namespace flowgraph.nodes.saga.animation
 
 		public override float GetProgress()
 		{
-			if (isRunning && !!fader)
+			if (isRunning && fader)
 			{
 				return Mathf.Clamp01( fader.timeElapsed/fader.timeTotal);
 			}

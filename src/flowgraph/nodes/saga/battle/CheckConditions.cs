@@ -14,8 +14,8 @@ namespace flowgraph.nodes.saga.battle
         private BattleSlots characters;
         private BattleSlots alive;
         private BattleSlots targets;
-        private int targetIndex;
-        private int targetCount;
+        private int conditionIndex;
+        private int conditionCount;
 
         private BattleConditionsController controller;
 
@@ -34,8 +34,8 @@ namespace flowgraph.nodes.saga.battle
         {
             base.start();
             controller = BattleController.Instance.conditions;
-            targetIndex = 0;
-            targetCount = conditionsToCheck.Length;
+            conditionIndex = 0;
+            conditionCount = conditionsToCheck.Length;
         }
 
         public override void end()
@@ -49,9 +49,9 @@ namespace flowgraph.nodes.saga.battle
             if (!isRunning)
                 return;
 
-            if (targetIndex < targetCount)
+            if (conditionIndex < conditionCount)
             {
-                switch (conditionsToCheck[targetIndex])
+                switch (conditionsToCheck[conditionIndex])
                 {
                     case ActionConditionTrigger.ON_HEALTH:
                         controller.checkOnHealth();
@@ -65,7 +65,7 @@ namespace flowgraph.nodes.saga.battle
                     default:
                         break;
                 }
-                targetIndex++;
+                conditionIndex++;
             }
             else
             {
@@ -82,9 +82,9 @@ namespace flowgraph.nodes.saga.battle
         }
         public override float GetProgress()
         {
-            if (isRunning && targetCount > 0)
+            if (isRunning && conditionCount > 0)
             {
-                return Mathf.Clamp01((float)targetIndex / (float)targetCount);
+                return Mathf.Clamp01((float)conditionIndex / (float)conditionCount);
             }
             return float.NegativeInfinity;
         }
