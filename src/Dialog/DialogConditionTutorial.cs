@@ -8,7 +8,7 @@ public class DialogConditionTutorial : IDialogCondition
 	public override void Read(XmlElement element)
 	{
 		base.Read(element);
-		step = readEnum(element, "step", default(TutorialStep));
+		step = readEnum(element, "step", TutorialStep.NONE);
 	}
 
 	public override bool evaluate()

@@ -46,7 +46,7 @@ public class AEPopup : MonoBehaviour
 		return null;
 	}
 
-	public void Show(AEPopup.AnimationMode mode = 0)
+	public void Show(AEPopup.AnimationMode mode = AnimationMode.Scale)
 	{
 		this.mode = mode;
 		visible = true;

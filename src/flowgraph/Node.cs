@@ -19,14 +19,14 @@ namespace flowgraph
 		public Node()
 		{
 			Type type = GetType();
-			FlowgraphNodeAttribute node = (FlowgraphNodeAttribute)Attribute.GetCustomAttribute(type, typeof(FlowgraphNodeAttribute));
-			title = node != null ? node.name : type.Name;
+			FlowgraphNodeAttribute nodeAttribute = (FlowgraphNodeAttribute)Attribute.GetCustomAttribute(type, typeof(FlowgraphNodeAttribute));
+			title = nodeAttribute != null ? nodeAttribute.name : type.Name;
 
-			foreach (FlowgraphInputAttribute input in type.GetCustomAttributes(typeof(FlowgraphInputAttribute), true))
-				inputs.Add(new NodeInput(this, input.name, input.type));
+			foreach (FlowgraphInputAttribute inputAttribute in type.GetCustomAttributes(typeof(FlowgraphInputAttribute), true))
+				inputs.Add(new NodeInput(this, inputAttribute.name, inputAttribute.type));
 
-			foreach (FlowgraphOutputAttribute output in type.GetCustomAttributes(typeof(FlowgraphOutputAttribute), true))
-				outputs.Add(new NodeOutput(this, output.name, output.type));
+			foreach (FlowgraphOutputAttribute outputAttribute in type.GetCustomAttributes(typeof(FlowgraphOutputAttribute), true))
+				outputs.Add(new NodeOutput(this, outputAttribute.name, outputAttribute.type));
 		}
 
 		public virtual string Title

@@ -31,7 +31,7 @@ namespace flowgraph.nodes.saga.battle
             {
                 if (BattleController.Instance != null && BattleController.Instance.GetComponent<BattleScene>() != null)
                 {
-                    ((IScene)BattleController.Instance.GetComponent<BattleScene>()).setReady();
+                    BattleController.Instance.GetComponent<BattleScene>().setReady();
                 }
                 SyncVia(@"OnError");
                 return;
@@ -55,7 +55,7 @@ namespace flowgraph.nodes.saga.battle
             {
                 if (BattleController.Instance != null && BattleController.Instance.GetComponent<BattleScene>() != null)
                 {
-                    ((IScene)BattleController.Instance.GetComponent<BattleScene>()).setReady();
+                    BattleController.Instance.GetComponent<BattleScene>().setReady();
                 }
                 SyncVia(@"OnError");
                 return;

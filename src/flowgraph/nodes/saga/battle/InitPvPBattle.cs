@@ -33,7 +33,6 @@ namespace flowgraph.nodes.saga.battle
 
         private void OnFinished()
         {
-            BattleInfo battleInfo = getInputValue("battleInfo", null) as BattleInfo;
             if (!BattleController.Instance.InitializePlayerUnits())
             {
                 Debug.LogError("Error initializing player units!");

@@ -8,10 +8,10 @@ namespace flowgraph.nodes.saga.data {
 		public GetSavedPassword () { }
 
 		public void Sync() {
-			string savedPassword = PlayerInfo.sharedInstance.playerId.ToString();
+			string playerId = PlayerInfo.sharedInstance.playerId.ToString();
 
-			if(!string.IsNullOrEmpty(savedPassword)) {
-				setValue("playerId", savedPassword);
+			if(!string.IsNullOrEmpty(playerId)) {
+				setValue("playerId", playerId);
 				SyncVia("OnSuccess");
 			}
 			else {

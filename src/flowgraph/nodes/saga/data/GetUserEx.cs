@@ -16,7 +16,7 @@ namespace flowgraph.nodes.saga.data {
 			if(!PlayerInfo.sharedInstance.isUserInfoValid()) {
 				Debug.LogError("Invalid user info");
 
-				userName = (string)PlayerInfo.sharedInstance.deviceName;
+				userName = PlayerInfo.sharedInstance.deviceName;
 
 				setValue("userName", userName);
 				setValue("userPass", userPass);

@@ -3,8 +3,7 @@ namespace flowgraph.nodes.saga.data {
 	public class SetOrUpdateServerInfo : Node {
 
 		public void Sync() {
-			object info = getInputValue("serverInfo");
-			ServerInfo serverInfo = info as ServerInfo;
+			ServerInfo serverInfo = getInputValue("serverInfo") as ServerInfo;
 			if(serverInfo != null)
 				PlayerInfo.sharedInstance.clientInfo.setServerInfo(serverInfo);
 			else

@@ -9,11 +9,9 @@ namespace flowgraph.nodes.saga.tutorial
 		
 		public CheckTutorialState () { }
 		
-		private  bool containsStep (TutorialStep s0)
+		private  bool containsStep (TutorialStep step)
 		{
-			int step0 = (int)s0;
-			
-			return (step0 >= (int)from && step0 <= (int)to); 
+			return (step >= from && step <= to); 
 		}
 		
 		public void Sync() 
