@@ -81,9 +81,9 @@ public class AEDropDownList : MonoBehaviour
             {
                 if (scrollable && items.Length >= scrollMinItemsCount)
                 {
-                    var trans = transform.localPosition;
-                    trans.y = Mathf.Clamp(trans.y + deltaPos.y * R.pixelToUnitCoef, iniPos.y, iniPos.y + (itemSize.y * (itemsCount - 1) + margins_pixels.y * 2.0f) * R.pixelToUnitCoef);
-                    transform.localPosition = trans;
+                    var localPos = transform.localPosition;
+                    localPos.y = Mathf.Clamp(localPos.y + deltaPos.y * R.pixelToUnitCoef, iniPos.y, iniPos.y + (itemSize.y * (itemsCount - 1) + margins_pixels.y * 2.0f) * R.pixelToUnitCoef);
+                    transform.localPosition = localPos;
                     deltaPos = Input.mousePosition - lastMousePos;
                     lastMousePos = Input.mousePosition;
                 }
@@ -133,8 +133,7 @@ public class AEDropDownList : MonoBehaviour
     {
         if (collider == null)
         {
-            Collider2D c = gameObject.GetComponent<Collider2D>();
-            collider = c as BoxCollider2D;
+            collider = gameObject.GetComponent<Collider2D>() as BoxCollider2D;
         }
         size_pixels.x = Mathf.Abs(size_pixels.x);
         size_pixels.y = Mathf.Abs(size_pixels.y);

@@ -10,7 +10,7 @@ public class AELoadingScreenFull : MonoBehaviour
         {
             if (instance == null)
             {
-                instance = ((AELoadingScreenFull)Instantiate(Resources.Load<AELoadingScreenFull>("PopUp-FullLoading+Camera")));
+                instance = Instantiate(Resources.Load<AELoadingScreenFull>("PopUp-FullLoading+Camera"));
                 instance.transform.position = Vector3.one * 100;
             }
             return instance;

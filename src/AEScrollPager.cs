@@ -19,7 +19,7 @@ public class AEScrollPager : MonoBehaviour
     Transform trans;
     Camera cam;
     Vector2 lastPos;
-    Vector2 utoP;
+    Vector2 unitsPerPixel;
 
     bool inTrans;
 
@@ -27,10 +27,10 @@ public class AEScrollPager : MonoBehaviour
     {
         trans = transform;
         cam = GetComponent<Camera>();
-        Vector3 ss = cam.ScreenToWorldPoint(new Vector3(Screen.width, Screen.height, 0)) - cam.ScreenToWorldPoint(Vector3.zero);
+        Vector3 screenWorldSize = cam.ScreenToWorldPoint(new Vector3(Screen.width, Screen.height, 0)) - cam.ScreenToWorldPoint(Vector3.zero);
         if (pageSizeFitScreen)
-            pageSize = (XorYAxis)?ss.x:ss.y;
-        utoP = new Vector2(ss.x / Screen.width, ss.y / Screen.height);
+            pageSize = (XorYAxis)?screenWorldSize.x:screenWorldSize.y;
+        unitsPerPixel = new Vector2(screenWorldSize.x / Screen.width, screenWorldSize.y / Screen.height);
         trans.localPosition = getPositionByPage(currentPage);
     }
     void Update()
@@ -61,11 +61,11 @@ public class AEScrollPager : MonoBehaviour
         Vector3 pos = trans.localPosition;
         if (XorYAxis)
         {
-            pos.x = Mathf.Clamp(pos.x - delta.x * utoP.x, origin, origin + pageSize * (pageCount - 1));
+            pos.x = Mathf.Clamp(pos.x - delta.x * unitsPerPixel.x, origin, origin + pageSize * (pageCount - 1));
         }
         else
         {
-            pos.y = Mathf.Clamp(pos.y - delta.y * utoP.y, origin, origin + pageSize * (pageCount - 1));
+            pos.y = Mathf.Clamp(pos.y - delta.y * unitsPerPixel.y, origin, origin + pageSize * (pageCount - 1));
         }
         trans.localPosition = pos;
     }
@@ -149,10 +149,10 @@ public class AEScrollPager : MonoBehaviour
             }
         }
     }
-    IEnumerator coGo(int pos)
+    IEnumerator coGo(int page)
     {
         Vector3 current = trans.localPosition;
-        Vector3 target = getPositionByPage(pos);
+        Vector3 target = getPositionByPage(page);
         float step = 0.0f;
         float speed = Mathf.Clamp(1.75f * (pageSize / Vector3.Distance(current, target)), 0, 10);
         while (step != 1.0f)
@@ -161,7 +161,7 @@ public class AEScrollPager : MonoBehaviour
             trans.localPosition = Vector3.Lerp(current, target, Mathf.SmoothStep(0, 1, step));
             yield return new WaitForEndOfFrame();
         }
-        currentPage = pos;
+        currentPage = page;
         inTrans = false;
 		if(del_OnChangePage != null)
 			del_OnChangePage(currentPage);

@@ -104,8 +104,7 @@ public class BattleActionHelper : MonoBehaviour {
 		this.textMesh.color = c;
 
 		if(spriteRenderer.sprite != null) {
-			Color newColor = new Color(1f, 1f, 1f, alpha);
-			spriteRenderer.color = newColor;
+			spriteRenderer.color = new Color(1f, 1f, 1f, alpha);
 		}
 
 		elapsed += Time.fixedDeltaTime;

@@ -10,7 +10,7 @@ public class MercenariesTiersTab : MonoBehaviour
 	{
 		for (int i = 0; i < 8; i++)
 		{
-			MercenariesButton bt = (i == 0) ? bt_sample : (MercenariesButton)Instantiate(bt_sample);
+			MercenariesButton bt = (i == 0) ? bt_sample : Instantiate(bt_sample);
 			bt.transform.parent = bt_sample.transform.parent;
 			bt.transform.localPosition = new Vector3(-3.5f * step + i*step, -0.002f, -0.001f);
 			bt.GetComponent<tk2dSlicedSprite>().dimensions = new Vector2(66, 66);
@@ -30,7 +30,7 @@ public class MercenariesTiersTab : MonoBehaviour
 			}
 			if (i < 7)
 			{
-				Transform bar = (i == 0) ? bar_sample : (Transform)Instantiate(bar_sample);
+				Transform bar = (i == 0) ? bar_sample : Instantiate(bar_sample);
 				bar.parent = bar_sample.parent;
 				bar.localPosition = new Vector3(-3 * step + i*step, 0.03f, -0.002f);
 			}

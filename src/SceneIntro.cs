@@ -23,7 +23,7 @@ public class SceneIntro : IScene
 		if (currentFrameIndex < frames.Length)
 		{
 			timePerFrameElapsed += Time.unscaledDeltaTime;
-			float ratio = (float)Mathf.Clamp01(timePerFrameElapsed / timePerFrame);
+			float ratio = Mathf.Clamp01(timePerFrameElapsed / timePerFrame);
 			frames[currentFrameIndex].alpha = Mathf.Clamp01(Mathf.Sin(Mathf.PI * ratio) * clamp);
 			
 			if (ratio == 1)

@@ -312,8 +312,7 @@ public class SceneLogin: MonoBehaviour
 		
 		UserPrefs.SetStringWithKey(UserPrefsKey.key_google_user_id, Social.localUser.id);
 		
-		MapChaptersManager MM = MapChaptersManager.Instance;
-		Utils.print ("MapChapters After Server Data Deserialization : " + MM.Data);
+		Utils.print ("MapChapters After Server Data Deserialization : " + MapChaptersManager.Instance.Data);
 			
 		LoadingScreen.Instance.Hide(
 			LoadingScreen.Mode.FullScreen,

@@ -188,7 +188,7 @@ public class SceneMercenaries : Chamber
 	{
         units.Clear();
         
-        Dictionary<Tier, bool> collection = new Dictionary<Tier, bool>() 
+        Dictionary<Tier, bool> tiersWithUnits = new Dictionary<Tier, bool>() 
         {
             {Tier.One, false},
             {Tier.Two, false},
@@ -207,7 +207,7 @@ public class SceneMercenaries : Chamber
             if (newUnitsIDs.Find(obj => obj.id.Equals(mi.UnitID)) != null)
                 continue;
             
-            collection[mi.Tier] = true;
+            tiersWithUnits[mi.Tier] = true;
             
             if (mi.Tier == currentTier)
             {
@@ -215,11 +215,11 @@ public class SceneMercenaries : Chamber
             }
         }
         
-        if (collection.ContainsValue(true))
+        if (tiersWithUnits.ContainsValue(true))
         {
             if (units.Count == 0)
             {
-                foreach(KeyValuePair<Tier, bool> kvp in collection)
+                foreach(KeyValuePair<Tier, bool> kvp in tiersWithUnits)
                 {
                     if (kvp.Value == true)
                     {
@@ -230,14 +230,14 @@ public class SceneMercenaries : Chamber
                 }
             }
             
-            MercenariesButton.FindByAction(MercenariesButton.Action.ShowTier1).Active = collection[Tier.One];
-            MercenariesButton.FindByAction(MercenariesButton.Action.ShowTier2).Active = collection[Tier.Two];
-            MercenariesButton.FindByAction(MercenariesButton.Action.ShowTier3).Active = collection[Tier.Three];
-            MercenariesButton.FindByAction(MercenariesButton.Action.ShowTier4).Active = collection[Tier.Four];
-            MercenariesButton.FindByAction(MercenariesButton.Action.ShowTier5).Active = collection[Tier.Five];
-            MercenariesButton.FindByAction(MercenariesButton.Action.ShowTier6).Active = collection[Tier.Six];
-            MercenariesButton.FindByAction(MercenariesButton.Action.ShowTier7).Active = collection[Tier.Seven];
-            MercenariesButton.FindByAction(MercenariesButton.Action.ShowTier8).Active = collection[Tier.Eight];
+            MercenariesButton.FindByAction(MercenariesButton.Action.ShowTier1).Active = tiersWithUnits[Tier.One];
+            MercenariesButton.FindByAction(MercenariesButton.Action.ShowTier2).Active = tiersWithUnits[Tier.Two];
+            MercenariesButton.FindByAction(MercenariesButton.Action.ShowTier3).Active = tiersWithUnits[Tier.Three];
+            MercenariesButton.FindByAction(MercenariesButton.Action.ShowTier4).Active = tiersWithUnits[Tier.Four];
+            MercenariesButton.FindByAction(MercenariesButton.Action.ShowTier5).Active = tiersWithUnits[Tier.Five];
+            MercenariesButton.FindByAction(MercenariesButton.Action.ShowTier6).Active = tiersWithUnits[Tier.Six];
+            MercenariesButton.FindByAction(MercenariesButton.Action.ShowTier7).Active = tiersWithUnits[Tier.Seven];
+            MercenariesButton.FindByAction(MercenariesButton.Action.ShowTier8).Active = tiersWithUnits[Tier.Eight];
             
             MercenariesButton.FindByAction(MercenariesButton.Action.ShowTier1).Highlighted = currentTier == Tier.One;
             MercenariesButton.FindByAction(MercenariesButton.Action.ShowTier2).Highlighted = currentTier == Tier.Two;
@@ -371,7 +371,6 @@ public class SceneMercenaries : Chamber
     IEnumerator coRemark(string tid)
     {
     	char[] text = LocalLang.findTextWithStringId(tid).ToCharArray();
-    	int step = 0;
 		lb_remark.text = new string(text);
 		ALTEVEL.Utils.Fade(lb_remark.transform, false, 0f, 0f, true);
 		

@@ -12,7 +12,7 @@ namespace ALTEVEL
 		private string customCodeName;
 		private JSONClass inputData;
 		private voidApp42Response del_OnRequestFinished;
-		string ur_name;
+		string requestName;
 		
 		static bool compressText=false;
 		
@@ -32,13 +32,13 @@ namespace ALTEVEL
 			}
 		}
 		
-		public App42Handler (string customCodeName, JSONClass data, voidApp42Response del_OnRequestFinished, string ur_name)
+		public App42Handler (string customCodeName, JSONClass data, voidApp42Response del_OnRequestFinished, string requestName)
 		{
 			Debug.LogFormat (">>>App42Handler>>> Send [{0}] : {1}", customCodeName, data.ToString ());
 			this.customCodeName = customCodeName;
 			this.inputData = data;
 			this.del_OnRequestFinished = del_OnRequestFinished;
-			this.ur_name = ur_name;
+			this.requestName = requestName;
 		}
 		
 		public void Send ()
@@ -86,7 +86,7 @@ namespace ALTEVEL
 
 		void _OnSuccess ()
 		{
-			GoogleAnaliticsComponent.Instance.LogEvent ("cloud", "succeded", ur_name);
+			GoogleAnaliticsComponent.Instance.LogEvent ("cloud", "succeded", requestName);
 
 			JSONClass result = response as JSONClass;
 
@@ -106,7 +106,7 @@ namespace ALTEVEL
 			Debug.LogFormat (">>>App42Handler>>>  OnException appErrorCode : {0}, httpErrorCode {1}, Error : {2}", result.GetAppErrorCode (), result.GetHttpErrorCode (), result.Message);
 
 
-			GoogleAnaliticsComponent.Instance.LogEvent ("cloud", "failed", ur_name + "_" + result.GetAppErrorCode () + "_" + result.GetHttpErrorCode ());
+			GoogleAnaliticsComponent.Instance.LogEvent ("cloud", "failed", requestName + "_" + result.GetAppErrorCode () + "_" + result.GetHttpErrorCode ());
 			
 			del_OnRequestFinished.Invoke (new App42Response (false, null, result));
 		}
